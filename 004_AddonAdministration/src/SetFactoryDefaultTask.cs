@@ -1,0 +1,99 @@
+using ROOT.CIMV2.Win32;
+using System;
+using System.IO;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using TeldaLin.Assist.Client.Utilities;
+using TeldaLin.Assist.Core;
+
+namespace Addon.Administration
+{
+    internal class SetFactoryDefaultTask : AdministrationBaseTask
+    {
+        public override TaskType TaskType => TaskType.SetFactoryDefault;
+
+
+        public override void Perform(Logger logger, GlobalState globalState)
+        {
+            if (CommonTaskFunctions.InitTask())
+            {
+                try
+                {
+                    if (!StandAlone)
+                    {
+                        SetStatus("Ändrar installationen", StatusTypes.InProgress);
+                        SetStatus("Ändrar installationen", StatusTypes.Information);
+                        string emptyPath = "";
+                        string dataPath = "";
+                        GetRegistryPaths(ref emptyPath, ref emptyPath, ref emptyPath, ref dataPath);
+                        if (dataPath.EndsWith(@"\"))
+                        {
+                            dataPath = dataPath.Remove(dataPath.Length - 1);
+                        }
+                        if (Directory.Exists(dataPath))
+                        {
+                            DirectorySecurity directorySecurity = Directory.GetAccessControl(dataPath);
+                            foreach (FileSystemAccessRule obj in directorySecurity.GetAccessRules(true, true, typeof(NTAccount)))
+                            {
+                                FileSystemRights fileSystemRights = obj.FileSystemRights;
+                                if (!fileSystemRights.ToString().Contains("FullControl"))
+                                {
+                                    directorySecurity.RemoveAccessRule(obj);
+                                }
+                            }
+
+                            if (!CommonTaskFunctions.SetPermissonsForBraneliaUsers(dataPath, "BraneliaUsers"))
+                            {
+                                GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.RestoreFailedAccesPermissionError, 0));
+                                SetStatus("Ändrar installationen", StatusTypes.Error);
+                                return;
+                            }
+                        }
+                        else
+                        {
+                            GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.RestoreFailedDirNotExistError, 0));
+                            SetStatus("Ändrar installationen", StatusTypes.Error);
+                            Logger.LogInfo("RestoreFaliledDirNotExistError path: {0}", new object[]
+                            {
+                                dataPath
+                            });
+                        }
+
+
+                        if (Variant == AdmVariant.Administration || Variant == AdmVariant.Forening)
+                        {
+                            Share share = null;
+                            foreach (Share share2 in Share.GetInstances())
+                            {
+                                if (share2.Path0.Equals(dataPath, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    share = share2;
+                                    break;
+                                }
+                            }
+                            if (share != null)
+                            {
+                                string name = share.Name;
+                                FileSystemUtility.DeleteShare(share);
+                                if (!CommonTaskFunctions.CreateShareForUserGroup("BraneliaUsers", name, "Share created by Galbemex BRANELIA", dataPath, true))
+                                {
+                                    GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.RestoreFailedShareError, 0));
+                                    SetStatus("Ändrar installationen", StatusTypes.Error);
+                                }
+                            }
+                        }
+                        SetStatus("Ändrar installationen", StatusTypes.OK);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    TeldaLin.Assist.Core.Logger.LogError("Exception in SetFactoryDefault: {0}", new object[]
+                    {
+                ex.ToString()
+                    });
+                    GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.UnexplainedError, 106));
+                }
+            }
+        }
+    }
+}
