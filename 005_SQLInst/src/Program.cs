@@ -76,7 +76,7 @@ namespace SQLInst
             WindowsPerm lWindowsPerm = new WindowsPerm();
             // The default group is set up before the arguments are validated, so it runs even when
             // the instance is then rejected.
-            lWindowsPerm.SetupDefaultGroup(ref lGroup);
+            lWindowsPerm.SetupDefaultGroup(out lGroup);
             // Only the first argument is checked for the repair switch, so "/r" in any later
             // position is taken as an instance or database name.
             bool lRepairFlag = (lArg1 == "/repair" || lArg1 == "/r" ? true : false);

@@ -160,12 +160,12 @@ public class WeltaNor
         using (SqlCommand command = new SqlCommand(string.Format("USE {0};", QuoteName(conn, strCommonDB)), conn))
         {
             command.ExecuteNonQuery();
-            CreateUser(conn, login_name, "", new string[] { (isSysOp) ? "spcs_ftgsysops" : "spcs_ftgusers" });
+            CreateUser(conn, login_name, "", new string[] { (isSysOp) ? PeldeRa.DbInstall.sysopsRole : PeldeRa.DbInstall.usersRole });
         }
         using (SqlCommand command = new SqlCommand(string.Format("USE {0};", QuoteName(conn, strDB)), conn))
         {
             command.ExecuteNonQuery();
-            CreateUser(conn, login_name, "", new string[] { (isSysOp) ? "db_owner" : "spcs_ftgusers" });
+            CreateUser(conn, login_name, "", new string[] { (isSysOp) ? "db_owner" : PeldeRa.DbInstall.usersRole });
         }
 
         return true;
@@ -333,7 +333,7 @@ public class WeltaNor
 
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsAuth(SqlString strCommonDb, SqlString strDB, SqlString strUser, SqlString strPwd)
+    public static void BraneliaAuth(SqlString strCommonDb, SqlString strDB, SqlString strUser, SqlString strPwd)
     {
         using (SqlConnection conn = new SqlConnection("context connection=true"))
         {
@@ -394,7 +394,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsDropUser(SqlString strCommonDB, SqlString strDB, SqlString strUser)
+    public static void BraneliaDropUser(SqlString strCommonDB, SqlString strDB, SqlString strUser)
     {
         using (SqlConnection conn = new SqlConnection("context connection=true"))
         {
@@ -425,7 +425,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsGetAcc(SqlString strDB)
+    public static void BraneliaGetAcc(SqlString strDB)
     {
         PeldeRa.DbInstall install = new PeldeRa.DbInstall();
         using (SqlConnection conn = new SqlConnection("context connection=true"))
@@ -465,7 +465,7 @@ public class WeltaNor
     }
 	
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsSetAcc(SqlString strDB)
+    public static void BraneliaSetAcc(SqlString strDB)
     {
         PeldeRa.DbInstall install = new PeldeRa.DbInstall();
         using (SqlConnection conn = new SqlConnection("context connection=true"))
@@ -523,7 +523,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsPwd(SqlString strCommonDb, SqlString strDB, SqlString strUser, SqlString strPwd, SqlString strAuthUser, SqlString strAuthPwd)
+    public static void BraneliaPwd(SqlString strCommonDb, SqlString strDB, SqlString strUser, SqlString strPwd, SqlString strAuthUser, SqlString strAuthPwd)
     {
         using (SqlConnection conn = new SqlConnection("context connection=true"))
         {
@@ -574,7 +574,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsPwdAdm(SqlString strDB, SqlString strUser, SqlString strPwd)
+    public static void BraneliaPwdAdm(SqlString strDB, SqlString strUser, SqlString strPwd)
     {
         using (SqlConnection conn = new SqlConnection("context connection=true"))
         {
@@ -615,7 +615,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsUsrLst(SqlString strDB)
+    public static void BraneliaUsrLst(SqlString strDB)
     {
         using (SqlConnection conn = new SqlConnection("context connection=true"))
         {
@@ -685,7 +685,7 @@ public class WeltaNor
     }
 
         [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsXbck(SqlString strDB, SqlString strType)
+    public static void BraneliaXbck(SqlString strDB, SqlString strType)
     {
         using (SqlConnection conn = new SqlConnection("context connection=true"))
         {
@@ -775,7 +775,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsList(SqlString strFtgTypes)
+    public static void BraneliaList(SqlString strFtgTypes)
     {
         using (SqlConnection conn = new SqlConnection("context connection=true"))
         {
@@ -831,7 +831,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsXbckLst(SqlString db)
+    public static void BraneliaXbckLst(SqlString db)
     {
         SqlDataRecord record = new SqlDataRecord(new SqlMetaData("name", SqlDbType.NVarChar, 255, UseLocale(), SqlCompareOptions.None),
             new SqlMetaData("tm", SqlDbType.DateTime), new SqlMetaData("ftg", SqlDbType.NVarChar, 128, UseLocale(), SqlCompareOptions.None));
@@ -943,7 +943,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsXbckInst(SqlString bkName, SqlString db)
+    public static void BraneliaXbckInst(SqlString bkName, SqlString db)
     {
         SqlDataRecord record = new SqlDataRecord(new SqlMetaData("res", SqlDbType.Int));
         try
@@ -961,7 +961,7 @@ public class WeltaNor
     }
 
     [Microsoft.SqlServer.Server.SqlProcedure]
-    public static void SpcsBureauAcc(SqlString strDB)
+    public static void BraneliaBureauAcc(SqlString strDB)
     {
         SqlDataRecord record = new SqlDataRecord(new SqlMetaData("res", SqlDbType.Int));
         try

@@ -479,6 +479,7 @@ namespace PeldeRa
 		{
 			UNCHANGED,
 			FIXED,
+			CHANGE_ON,
 			ERROR
 		}
 		

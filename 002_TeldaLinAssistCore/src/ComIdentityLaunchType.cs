@@ -1,0 +1,9 @@
+namespace TeldaLin.Assist.Core
+{
+    public enum ComIdentityLaunchType
+    {
+        LaunchingUser,
+        Interactive,
+        ThisUser
+    }
+}

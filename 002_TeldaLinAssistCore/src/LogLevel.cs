@@ -1,0 +1,10 @@
+namespace TeldaLin.Assist.Core
+{
+    public enum LogLevel
+    {
+        Debug,
+        Info,
+        Warning,
+        Error
+    }
+}
