@@ -14,7 +14,8 @@ namespace Addon.Administration
         public static void ConnectToDatabase(AdministrationBaseTask task)
         {
             string strGlobalDbName = string.Empty;
-            task.GetRegistryPaths(out _, out string testPhysicalAppPath, out _, out _);
+            string dummy = "", testPhysicalAppPath = "";
+            task.GetRegistryPaths(ref dummy, ref testPhysicalAppPath, ref dummy, ref dummy);
             string sqlDllPath = testPhysicalAppPath + "WeltaNor.dll";
             string cfgPath = testPhysicalAppPath + "ValneRio.dll";
 
@@ -38,7 +39,7 @@ namespace Addon.Administration
         {
             string testPhysicalCommonAppPath = "";
             string placeHolder = "";
-            task.GetRegistryPaths(out testPhysicalCommonAppPath, out placeHolder, out placeHolder, out placeHolder);
+            task.GetRegistryPaths(ref testPhysicalCommonAppPath, ref placeHolder, ref placeHolder, ref placeHolder);
 
             if (!Directory.Exists(testPhysicalCommonAppPath))
             {

@@ -30,7 +30,7 @@ namespace Addon.Administration
                 string testPhysicalAppPath = "";
                 string testPhysicalCommonAppPath = "";
                 string testLogicalAppPath = "";
-                GetRegistryPaths(out dummy, out testPhysicalAppPath, out testPhysicalCommonAppPath, out testLogicalAppPath);
+                GetRegistryPaths(ref dummy, ref testPhysicalAppPath, ref testPhysicalCommonAppPath, ref testLogicalAppPath);
 
                 var procInfo = System.Diagnostics.Process.Start(Path.Combine(testPhysicalAppPath, GetExeFileName()), "/PWDADM");
 
