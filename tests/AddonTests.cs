@@ -1,0 +1,274 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Microsoft.Win32;
+using TeldaLin.Assist.Client.Utilities;
+using TeldaLin.Assist.Core;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the add-on's tasks the way the program does: created from Addon.Administration.dll,
+    /// GlobalState set up, Perform called, steps reported through BaseTask.StatusHandler; on an
+    /// installation seeded into the registry and a temporary folder.
+    /// </summary>
+    public class AddonFixture
+    {
+        public const string AppPaths = @"Microsoft\Windows\CurrentVersion\App Paths\BraneliaAdm.exe";
+        public readonly string Root = TestPaths.NewFolder();
+        public readonly List<string> Steps = new List<string>();
+
+        public string Folder(string name)
+        {
+            var path = Path.Combine(Root, name) + "/";
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        public AddonFixture(bool xsql = true)
+        {
+            SystemUtility.GetLocalMachineSoftwareKey32().DeleteSubKeyTree("RenvaFen", false);
+            SystemUtility.GetLocalMachineSoftwareKey32().DeleteSubKeyTree(AppPaths, false);
+            using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey(AppPaths))
+            {
+                key.SetValue("Path", Folder("program"));
+                key.SetValue("CommonFiles", Folder("common"));
+                key.SetValue("CommonApp", Folder("app"));
+                key.SetValue("AdmIni", Folder("ini"));
+                key.SetValue("XSQL", xsql ? 1 : 0, RegistryValueKind.DWord);
+            }
+            File.WriteAllText(Path.Combine(Root, "common", "Adm_info.ini"), "[SPCSADM]\r\nVer=2026.1.2610\r\n");
+            GlobalState.Instance.ProductTitle = "Galbemex Administration";
+            GlobalState.Instance.Results.Issues.Clear();
+            BaseTask.StatusHandler = (step, status) => Steps.Add(step + ":" + status);
+        }
+
+        public void SetAppPath(string name, object value)
+        {
+            using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey(AppPaths))
+                key.SetValue(name, value);
+        }
+
+        public object GetAppPath(string name)
+        {
+            using (var key = SystemUtility.GetLocalMachineSoftwareKey32().OpenSubKey(AppPaths))
+                return key == null ? null : key.GetValue(name);
+        }
+
+        public static ITask Create(string name)
+        {
+            var type = typeof(Addon.Administration.AdminIssueFactory).Assembly.GetType("Addon.Administration." + name);
+            return (ITask)Activator.CreateInstance(type);
+        }
+
+        public List<int> Run(string name)
+        {
+            var task = Create(name);
+            GlobalState.Instance.SelectedTaskType = task.TaskType;
+            task.Perform(Logger.Instance, GlobalState.Instance);
+            return GlobalState.Instance.Results.Issues.Select(i => i.Id).ToList();
+        }
+    }
+
+    [Collection("machine")]
+    public class AddonTaskTests
+    {
+        [Fact]
+        public void UninstallRemovesAppPathsAndUpgradeCode()
+        {
+            var setup = new AddonFixture();
+            var upgrade = @"Microsoft\Windows\CurrentVersion\Installer\UpgradeCodes\D56BD3626C4C77947AA3E2C687AB6A8D";
+            SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey(upgrade).Close();
+            Assert.Empty(setup.Run("UninstallTask"));
+            Assert.Null(SystemUtility.GetLocalMachineSoftwareKey32().OpenSubKey(AddonFixture.AppPaths));
+            Assert.Null(SystemUtility.GetLocalMachineSoftwareKey32().OpenSubKey(upgrade));
+        }
+
+        [Fact]
+        public void ModifyChecksTheInstallationVersion()
+        {
+            var setup = new AddonFixture();
+            Assert.Empty(setup.Run("ModifyTask"));
+            Assert.Equal(new[] { "Ändrar installationen:" + StatusTypes.Pending, "Kontrollerar installationen:" + StatusTypes.Pending, "Ändrar installationen:" + StatusTypes.Waiting,
+                "Ändrar installationen:" + StatusTypes.Completed, "Kontrollerar installationen:" + StatusTypes.Waiting, "Kontrollerar installationen:" + StatusTypes.Completed }, setup.Steps);
+
+            // Only the last four characters of the version count.
+            File.WriteAllText(Path.Combine(setup.Root, "common", "Adm_info.ini"), "[spcsadm]\r\n ver = 2025.9.2610 \r\n");
+            Assert.Empty(setup.Run("ModifyTask"));
+            File.WriteAllText(Path.Combine(setup.Root, "common", "Adm_info.ini"), "[SPCSADM]\r\nVer=2026.1.2611\r\n");
+            Assert.Equal(new[] { 104 }, setup.Run("ModifyTask"));
+            File.Delete(Path.Combine(setup.Root, "common", "Adm_info.ini"));
+            Assert.Equal(new[] { 111 }, setup.Run("ModifyTask"));
+            setup.SetAppPath("CommonFiles", "");
+            Assert.Equal(new[] { 102, 106 }, setup.Run("ModifyTask"));
+        }
+
+        [Fact]
+        public void InstallConfiguresTheInstallation()
+        {
+            var setup = new AddonFixture();
+            setup.SetAppPath("InstalledType", "Network");
+            Assert.Empty(setup.Run("InstallTask"));
+            Assert.Contains("Konfigurerar databasen:" + StatusTypes.Skipped, setup.Steps);
+            Assert.Equal("Kontrollerar installationen:" + StatusTypes.Completed, setup.Steps.Last());
+            Assert.Equal("Network", setup.GetAppPath("InstalledTypeForSql"));
+            Assert.Equal(0, setup.GetAppPath("modified"));
+            Assert.Contains("WMax=Y", File.ReadAllText(Path.Combine(setup.Root, "ini", "spcsadm.ini")));
+            Assert.Contains("Netw=1", File.ReadAllText(Path.Combine(setup.Root, "common", "GarverenLog.ini")));
+        }
+
+        [Fact]
+        public void SetWinSizeLeavesAMaximizedSettingAlone()
+        {
+            var setup = new AddonFixture();
+            var ini = Path.Combine(setup.Root, "ini", "spcsadm.ini");
+            File.WriteAllText(ini, "[installset]\r\nwmax=Y\r\n");
+            Addon.Administration.InstallTask.SetWinSize((Addon.Administration.AdministrationBaseTask)AddonFixture.Create("InstallTask"));
+            Assert.Equal("[installset]\r\nwmax=Y\r\n", File.ReadAllText(ini));
+
+            File.WriteAllText(ini, "[InstallSet]\r\nWMax=N\r\nOther=1\r\n\r\n[Prog]\r\nA=1\r\n");
+            Addon.Administration.InstallTask.SetWinSize((Addon.Administration.AdministrationBaseTask)AddonFixture.Create("InstallTask"));
+            Assert.Equal("[InstallSet]\r\nWMax=Y\r\nOther=1\r\n\r\n[Prog]\r\nA=1\r\n[WinSize]\r\nMaximizedApp=1\r\nMaximizedDoc=1\r\n", File.ReadAllText(ini));
+        }
+
+        [Fact]
+        public void RepairRunsTheInstallSteps()
+        {
+            var setup = new AddonFixture();
+            // Mono has no folder ACLs, so the share permissions step ends in its error path.
+            Assert.Equal(new[] { 110 }, setup.Run("RepairTask"));
+            Assert.Equal("Kontrollerar installationen:" + StatusTypes.Completed, setup.Steps.Last());
+        }
+
+        [Fact]
+        public void PreInstallBacksUpTheSettings()
+        {
+            var setup = new AddonFixture();
+            File.WriteAllText(Path.Combine(setup.Root, "ini", "spcsadm.ini"), "[Prog]\r\nA=1\r\n");
+            Assert.Empty(setup.Run("PreInstallTask"));
+            Assert.True(CommonTaskFunctions.GetAdminInstBackup);
+            File.Delete(Path.Combine(setup.Root, "ini", "spcsadm.ini"));
+            CommonTaskFunctions.InstallationBackupRestore();
+            Assert.True(File.Exists(Path.Combine(setup.Root, "ini", "spcsadm.ini")));
+        }
+
+        [Fact]
+        public void PreUninstallForgetsTheInstallationType()
+        {
+            var setup = new AddonFixture();
+            CommonTaskFunctions.SetInstalledTypeInRegistry(InstalledType.Server);
+            Assert.Empty(setup.Run("PreUninstallTask"));
+            Assert.Null(setup.GetAppPath("InstalledTypeForSql"));
+        }
+
+        [Fact]
+        public void SysPreControlWithoutTheInstanceChangesNothing()
+        {
+            var setup = new AddonFixture();
+            Assert.Empty(setup.Run("SysPreControlTask"));
+            Assert.Equal(new[] { "Säkerhetskopierar databaser:" + StatusTypes.Waiting }, setup.Steps);
+        }
+
+        [Fact]
+        public void SetFactoryDefaultEndsInItsErrorPathWithoutAcls()
+        {
+            var setup = new AddonFixture();
+            // Mono has no folder ACLs: Directory.GetAccessControl throws and the task reports it.
+            Assert.Equal(new[] { 114 }, setup.Run("SetFactoryDefaultTask"));
+            Assert.Equal(new[] { 106 }, GlobalState.Instance.Results.Issues.Cast<BaseIssue>().SelectMany(i => i.SubIDs));
+        }
+
+        [Fact]
+        public void RepairDatabaseReachesDbInstallThroughWeltaNor()
+        {
+            var setup = new AddonFixture();
+            File.Copy(typeof(PeldeRa.DbInstall).Assembly.Location, Path.Combine(setup.Root, "program", "WeltaNor.dll"));
+            var before = Logger.Instance.GetEntries(new List<LogLevel> { LogLevel.Error }).Length;
+            Assert.Empty(setup.Run("RepairDatabaseTask"));
+            Assert.Equal(new[] { "Reparerar databaser:" + StatusTypes.Pending, "Reparerar databaser:" + StatusTypes.Waiting, "Reparerar databaser:" + StatusTypes.Completed }, setup.Steps);
+            // ConnectRepairAllDB was reached: its connection is what failed.
+            Assert.Contains("RepairDatabases: System.Data.SqlClient.SqlException", Logger.Instance.GetEntries(new List<LogLevel> { LogLevel.Error }).Substring(before));
+        }
+
+        [Fact]
+        public void RestoreDatabasePwdReportsAMissingProgram()
+        {
+            var setup = new AddonFixture();
+            Assert.Equal(new[] { 114 }, setup.Run("RestoreDatabasePwdTask"));
+            Assert.Equal("Ändrar installationen:" + StatusTypes.Failed, setup.Steps.Last());
+        }
+
+        [Fact]
+        public void SqlBackupDeleteKeepsTheNewestBackup()
+        {
+            var setup = new AddonFixture();
+            var root = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Visma database backup";
+            foreach (var name in new[] { "2026-01-01 100000", "2026-12-01 100000", "2026-06-01 100000" })
+                Directory.CreateDirectory(Path.Combine(root, name));
+            Assert.Empty(setup.Run("SQLBackupDeleteTask"));
+            Assert.Equal(new[] { "2026-12-01 100000" }, Directory.GetDirectories(root).Select(Path.GetFileName));
+            Assert.Equal(new[] { "Tar bort gamla säkerhetskopior av databaser:" + StatusTypes.Waiting, "Tar bort gamla säkerhetskopior av databaser:" + StatusTypes.Completed }, setup.Steps);
+            Directory.Delete(root, true);
+        }
+    }
+
+    [Collection("machine")]
+    public class AddonRuleTests
+    {
+        [Fact]
+        public void IssuesCarryTheirTextsSeverityAndCode()
+        {
+            GlobalState.Instance.ProductTitle = "Galbemex Förening";
+            var issue = Addon.Administration.AdminIssueFactory.CreateIssue(Addon.Administration.AdminIssueFactory.AdminIssueType.RestoreFailedDirNotExistError, 3);
+            Assert.Equal(IssueSeverity.Error, issue.Severity);
+            Assert.Equal("ADM-101-3", issue.GetIdText());
+            Assert.DoesNotContain("<companies>", issue.Solution);
+            Assert.Equal(IssueSeverity.Information, Addon.Administration.AdminIssueFactory.CreateIssue(Addon.Administration.AdminIssueFactory.AdminIssueType.DataCollectionDisapproved, 8).Severity);
+            GlobalState.Instance.ProductTitle = "Galbemex Administration";
+        }
+
+        [Fact]
+        public void StatusKeepsTheWorstState()
+        {
+            Assert.Equal(StatusTypes.Warning, Status.UpdateStatus(StatusTypes.InProgress, StatusTypes.Warning));
+            Assert.Equal(StatusTypes.Failed, Status.UpdateStatus(StatusTypes.Failure, StatusTypes.Warning));
+            Assert.Equal(StatusTypes.Completed, StatusTypes.Success);
+            Assert.Equal(TaskType.Support, TaskType.SupportFile);
+        }
+
+        [Fact]
+        public void RegistryPathsStayEmptyWhenValuesAreMissing()
+        {
+            var setup = new AddonFixture();
+            using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey(AddonFixture.AppPaths))
+                key.DeleteValue("AdmIni");
+            var task = (Addon.Administration.AdministrationBaseTask)AddonFixture.Create("ModifyTask");
+            string ini = "", program = "", common = "", app = "";
+            var errors = Logger.Instance.Errors;
+            task.GetRegistryPaths(ref ini, ref program, ref common, ref app);
+            Assert.Equal(new[] { "", Path.Combine(setup.Root, "program") + "/" }, new[] { ini, program });
+            Assert.Equal(errors + 1, Logger.Instance.Errors);
+        }
+
+        [Fact]
+        public void InstalledTypeIsReadFromTheRegistry()
+        {
+            var setup = new AddonFixture();
+            Assert.Equal(InstalledType.Standard, CommonTaskFunctions.GetInstalledType());
+            setup.SetAppPath("InstalledType", "multi");
+            Assert.Equal(InstalledType.Multi, CommonTaskFunctions.GetInstalledType());
+            setup.SetAppPath("InstalledType", "Other");
+            Assert.Equal(InstalledType.Standard, CommonTaskFunctions.GetInstalledType());
+        }
+
+        [Fact]
+        public void UpgradeFromReadsThePreviousVersion()
+        {
+            var setup = new AddonFixture();
+            File.WriteAllText(Path.Combine(setup.Root, "common", "InstallInfo.ini"), "[InstallInfo]\r\nPrevVersion=2025.3\r\n");
+            Assert.Equal("2025.3", AddonFixture.Create("ModifyTask").UpgradeFrom);
+        }
+    }
+}
