@@ -272,3 +272,57 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    [Collection("machine")]
+    public class SupportTaskTests
+    {
+        // Answers the approval box the Support task shows, as a user would.
+        private static void Answer(System.Windows.Forms.DialogResult answer)
+        {
+            new System.Threading.Thread(() =>
+            {
+                for (int i = 0; i < 200; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            form.Invoke((Action)(() => form.DialogResult = answer));
+                            return;
+                        }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        [Fact]
+        public void SupportCollectsASupportFileOnlyWhenApproved()
+        {
+            var setup = new AddonFixture();
+            GlobalState.Instance.SupportFile = new TeldaLin.Assist.Core.SupportFile.SupportFile();
+            Answer(System.Windows.Forms.DialogResult.Cancel);
+            Assert.Equal(new[] { 121 }, setup.Run("SupportTask"));
+
+            // Approved, it collects the registry keys; then Mono's empty Environment.SystemDirectory
+            // stops it at the Windows folder, in the task's own error path.
+            using (var key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Galbemex Branelia"))
+                key.SetValue("Seeded", "registry value seen");
+            Answer(System.Windows.Forms.DialogResult.OK);
+            Assert.Equal(new[] { 105 }, setup.Run("SupportTask"));
+            var support = GlobalState.Instance.SupportFile;
+            support.AddFiles(Path.Combine(setup.Root, "common"), "*.ini", false);
+
+            var saved = Path.Combine(setup.Root, "support.vae");
+            Assert.True(support.Save(saved));
+            TeldaLin.Assist.Core.SupportFile.SupportFile read;
+            using (var stream = File.OpenRead(saved))
+                read = (TeldaLin.Assist.Core.SupportFile.SupportFile)new System.Xml.Serialization.XmlSerializer(typeof(TeldaLin.Assist.Core.SupportFile.SupportFile)).Deserialize(stream);
+            Assert.Contains(read.Files, f => f.Path.EndsWith("Adm_info.ini") && System.Text.Encoding.ASCII.GetString(f.Data).Contains("Ver=2026.1.2610"));
+            Assert.Contains("registry value seen", File.ReadAllText(saved));
+            Assert.Equal(Environment.MachineName, read.MachineName);
+            GlobalState.Instance.SupportFile.CleanUp();
+            Assert.Empty(GlobalState.Instance.SupportFile.Files);
+        }
+    }
+}

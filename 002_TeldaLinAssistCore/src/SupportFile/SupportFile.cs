@@ -48,7 +48,7 @@ namespace TeldaLin.Assist.Core.SupportFile
             try
             {
                 foreach (var service in ServiceController.GetServices())
-                    Services.Add(new SerialService { DisplayName = service.DisplayName, ServiceName = service.ServiceName, Status = service.Status.ToString(), StartUp = service.StartType.ToString() });
+                    Services.Add(new SerialService { DisplayName = service.DisplayName, ServiceName = service.ServiceName, Status = service.Status.ToString() });
             }
             catch (Exception ex)
             {
