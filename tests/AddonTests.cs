@@ -193,11 +193,24 @@ namespace Tests
         }
 
         [Fact]
-        public void RestoreDatabasePwdReportsAMissingProgram()
+        public void RestoreDatabasePwdJudgesTheProgramByItsExitCode()
         {
             var setup = new AddonFixture();
+            var program = Path.Combine(setup.Root, "program", "BraneliaAdm.exe");
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(AddonFixture).Assembly.Location), "BraneliaAdm.exe"), program);
+            Assert.Empty(setup.Run("RestoreDatabasePwdTask"));
+            Assert.Equal("Ändrar installationen:" + StatusTypes.Completed, setup.Steps.Last());
+
+            File.Delete(program);
+            File.WriteAllText(program, "#!/bin/sh\nexit 3\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + program + "\"").WaitForExit();
             Assert.Equal(new[] { 114 }, setup.Run("RestoreDatabasePwdTask"));
             Assert.Equal("Ändrar installationen:" + StatusTypes.Failed, setup.Steps.Last());
+            Assert.Contains("felkod 3", Logger.Instance.GetEntries(new List<LogLevel> { LogLevel.Error }));
+
+            File.Delete(program);
+            GlobalState.Instance.Results.Issues.Clear();
+            Assert.Equal(new[] { 114 }, setup.Run("RestoreDatabasePwdTask"));
         }
 
         [Fact]
