@@ -73,7 +73,14 @@ namespace TeldaLin.Assist.Client.Utilities
         Uninstall,
         Support,
         Summary,
-        Choose
+        Choose,
+        PreInstall,
+        PreUninstall,
+        SysPreControl,
+        SetFactoryDefault,
+        RepairDatabase,
+        RestoreDatabasePwd,
+        SQLBackupDelete
     }
 
     public enum InstalledType

@@ -263,6 +263,41 @@ namespace TeldaLin.Assist.Client
                                         if (plugin.TaskType == TaskType.Choose)
                                             addToPlugins = true;
                                         break;
+
+                                    case LoadingModes.PreInstall:
+                                        if (plugin.TaskType == TaskType.PreInstall)
+                                            addToPlugins = true;
+                                        break;
+
+                                    case LoadingModes.PreUninstall:
+                                        if (plugin.TaskType == TaskType.PreUninstall)
+                                            addToPlugins = true;
+                                        break;
+
+                                    case LoadingModes.SysPreControl:
+                                        if (plugin.TaskType == TaskType.SysPreControl)
+                                            addToPlugins = true;
+                                        break;
+
+                                    case LoadingModes.SetFactoryDefault:
+                                        if (plugin.TaskType == TaskType.SetFactoryDefault)
+                                            addToPlugins = true;
+                                        break;
+
+                                    case LoadingModes.RepairDatabase:
+                                        if (plugin.TaskType == TaskType.RepairDatabase)
+                                            addToPlugins = true;
+                                        break;
+
+                                    case LoadingModes.RestoreDatabasePwd:
+                                        if (plugin.TaskType == TaskType.RestoreDatabasePwd)
+                                            addToPlugins = true;
+                                        break;
+
+                                    case LoadingModes.SQLBackupDelete:
+                                        if (plugin.TaskType == TaskType.SQLBackupDelete)
+                                            addToPlugins = true;
+                                        break;
                                 }
 
                                 // Outside All and Support, the break below ends this assembly's
