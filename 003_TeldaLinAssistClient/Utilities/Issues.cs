@@ -25,6 +25,7 @@ namespace TeldaLin.Assist.Client.Utilities
     public interface IDiscoveredIssue
     {
         int Id { get; }
+        IssueProductId ProductId { get; }
         IssueSeverity Severity { get; }
         string Title { get; }
         string Description { get; }
