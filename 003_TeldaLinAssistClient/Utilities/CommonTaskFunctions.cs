@@ -51,13 +51,13 @@ namespace TeldaLin.Assist.Client.Utilities
             }
         }
 
-        private static object GetFlag(string name)
+        internal static object GetFlag(string name)
         {
             using (var key = SystemUtility.GetLocalMachineSoftwareKey32().OpenSubKey(CompanyKey))
                 return key == null ? null : key.GetValue(name);
         }
 
-        private static void SetFlag(string name, object value)
+        internal static void SetFlag(string name, object value)
         {
             using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey(CompanyKey))
             {

@@ -41,16 +41,21 @@ namespace TeldaLin.Assist.Client.Utilities
                 return key != null;
         }
 
+        private static string DataRoot(string instanceName)
+        {
+            using (var key = InstanceSetupKey(instanceName))
+                return key == null ? "" : Convert.ToString(key.GetValue("SQLDataRoot"));
+        }
+
         public static string GetSqlServerDataRoot()
         {
-            using (var key = InstanceSetupKey("GALBEMEX"))
-                return key == null ? "" : Convert.ToString(key.GetValue("SQLDataRoot"));
+            return DataRoot("GALBEMEX");
         }
 
         public static string GetMssqlLOGPath(string instanceName)
         {
-            using (var key = InstanceSetupKey(instanceName))
-                return key == null ? "" : Path.Combine(Convert.ToString(key.GetValue("SQLDataRoot")), "Log");
+            var root = DataRoot(instanceName);
+            return root.Length == 0 ? "" : Path.Combine(root, "Log");
         }
 
         public static string DefaultDataDir(Server server)

@@ -11,7 +11,6 @@ namespace TeldaLin.Assist.Client.Utilities.Misc
     public static class MiscUtilities
     {
         private const string InstanceName = "GALBEMEX";
-        private const string CompanyKey = "RenvaFen";
 
         public static string GetInstanceName()
         {
@@ -91,18 +90,12 @@ namespace TeldaLin.Assist.Client.Utilities.Misc
                     key.DeleteValue(valueName, false);
         }
 
-        private static string GetValue(string name)
-        {
-            using (var key = SystemUtility.GetLocalMachineSoftwareKey32().OpenSubKey(CompanyKey))
-                return key == null ? "" : Convert.ToString(key.GetValue(name));
-        }
-
         /// <summary>
         /// Where the installer found the database files of an earlier instance.
         /// </summary>
         public static string GetDatabaseFilesOrgPath()
         {
-            return GetValue("DatabaseFilesOrgPath");
+            return Convert.ToString(CommonTaskFunctions.GetFlag("DatabaseFilesOrgPath"));
         }
 
         /// <summary>
@@ -110,13 +103,12 @@ namespace TeldaLin.Assist.Client.Utilities.Misc
         /// </summary>
         public static string GetDatabaseFilesTargetPath()
         {
-            return GetValue("DatabaseFilesTargetPath");
+            return Convert.ToString(CommonTaskFunctions.GetFlag("DatabaseFilesTargetPath"));
         }
 
         public static void SetDatabaseFilesTargetPath(string path)
         {
-            using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey(CompanyKey))
-                key.SetValue("DatabaseFilesTargetPath", path);
+            CommonTaskFunctions.SetFlag("DatabaseFilesTargetPath", path);
         }
 
         /// <summary>
@@ -127,9 +119,8 @@ namespace TeldaLin.Assist.Client.Utilities.Misc
         {
             try
             {
-                using (var key = SystemUtility.GetLocalMachineSoftwareKey32().OpenSubKey(CompanyKey))
-                    if (key != null && (Convert.ToInt32(key.GetValue("AdminInstBackup", 0)) != 0 || Convert.ToInt32(key.GetValue("ShareExists", 0)) != 0))
-                        return true;
+                if (CommonTaskFunctions.GetAdminInstBackup || Convert.ToInt32(CommonTaskFunctions.GetFlag("ShareExists") ?? 0) != 0)
+                    return true;
                 var share = FileSystemUtility.FindShare(shareName);
                 if (share != null)
                     FileSystemUtility.DeleteShare(share);
