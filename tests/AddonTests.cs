@@ -185,11 +185,15 @@ namespace Tests
         {
             var setup = new AddonFixture();
             File.Copy(typeof(PeldeRa.DbInstall).Assembly.Location, Path.Combine(setup.Root, "program", "WeltaNor.dll"));
+            SqlStandIn.Restart();
+            SqlStandIn.Execute("master", "CREATE DATABASE [SPCSADM_COMMON];");
             var before = Logger.Instance.GetEntries(new List<LogLevel> { LogLevel.Error }).Length;
             Assert.Empty(setup.Run("RepairDatabaseTask"));
             Assert.Equal(new[] { "Reparerar databaser:" + StatusTypes.Pending, "Reparerar databaser:" + StatusTypes.Waiting, "Reparerar databaser:" + StatusTypes.Completed }, setup.Steps);
-            // ConnectRepairAllDB was reached: its connection is what failed.
-            Assert.Contains("RepairDatabases: System.Data.SqlClient.SqlException", Logger.Instance.GetEntries(new List<LogLevel> { LogLevel.Error }).Substring(before));
+            // ConnectRepairAllDB repaired the company databases and the common one on (local)\GALBEMEX.
+            Assert.DoesNotContain("RepairDatabases:", Logger.Instance.GetEntries(new List<LogLevel> { LogLevel.Error }).Substring(before));
+            Assert.Equal("sa", SqlStandIn.Get("databases", "acme", "owner"));
+            Assert.Equal(true, SqlStandIn.Get("databases", "spcsadm_common", "is_trustworthy_on"));
         }
 
         [Fact]
