@@ -617,30 +617,16 @@ class Reader:
         name = self.take(self.unpack('<B') * 2).decode('utf-16-le')
         self.unpack('<B')
         kind = self.unpack('<B')
-        if kind in (0x26, 0x68, 0x6d, 0x6a, 0x6c):  # INTN, BITN, FLTN, DECIMALN, NUMERICN
-            size = self.unpack('<B')
-            if kind in (0x6a, 0x6c):
-                self.take(2)
-            length = self.unpack('<B')
-            raw = self.take(length)
-            value = None if length == 0 else (bool(raw[0]) if kind == 0x68 else int.from_bytes(raw, 'little', signed=True))
-        elif kind in (0xe7, 0xef, 0xa5, 0xad, 0xa7, 0xaf):  # NVARCHAR, NCHAR, VARBINARY, BINARY, VARCHAR, CHAR
+        if kind in (0xe7, 0xa5):  # NVARCHAR, VARBINARY
             size = self.unpack('<H')
-            if kind in (0xe7, 0xef, 0xa7, 0xaf):
+            if kind == 0xe7:
                 self.take(5)
             if size == 0xffff:
                 raw = self.plp()
             else:
                 length = self.unpack('<H')
                 raw = None if length == 0xffff else self.take(length)
-            value = raw if raw is None or kind in (0xa5, 0xad) else raw.decode('utf-16-le' if kind in (0xe7, 0xef) else 'latin-1')
-        elif kind == 0x63:  # NTEXT
-            self.unpack('<I')
-            self.take(5)
-            length = self.unpack('<B')
-            if length:
-                self.take(length + 8)
-            value = self.take(self.unpack('<I')).decode('utf-16-le')
+            value = raw if raw is None or kind == 0xa5 else raw.decode('utf-16-le')
         else:
             raise SqlError(8016, 'The incoming tabular data stream (TDS) remote procedure call (RPC) protocol stream is incorrect. Parameter type 0x%02X is not supported by the stand-in.' % kind)
         return name, value
