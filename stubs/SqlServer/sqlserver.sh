@@ -11,9 +11,10 @@ here=$(cd "$(dirname "$0")" && pwd)
 run=$here/run
 realm=GALBEMEX.LOCAL
 export KRB5_KDC_PROFILE=$run/kdc.conf
-for name in server kdc; do
-  [ -f "$run/$name.pid" ] && kill "$(cat "$run/$name.pid")" 2>/dev/null || true
-done
+# UDP 1434 and the KDC's port are the machine's, so any running stand-in and KDC stop first.
+pkill -f '/sqlserver\.py ' || true
+pkill -x krb5kdc || true
+while pgrep -f '/sqlserver\.py ' >/dev/null || pgrep -x krb5kdc >/dev/null; do sleep 0.1; done
 rm -rf "$run"
 [ "${1:-}" = stop ] && exit 0
 seed=$(realpath "${2:-$here/seed.json}")
