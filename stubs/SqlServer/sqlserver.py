@@ -328,14 +328,13 @@ class Session:
     def execute(self, text, params):
         """Runs one statement; returns (column names, rows) for a result set or None."""
         s = re.sub(r'\s+', ' ', text.strip().rstrip(';').strip())
-        u = s.upper()
         inst, db = self.inst, self.database()
         m = re.match(r'^IF EXISTS ?\((.*)\) BEGIN (.*) END$', s, re.I)
         if m:
             if self.select(m.group(1), params)[1]:
                 return self.execute(m.group(2), params)
             return None
-        if u.startswith('SELECT '):
+        if s.upper().startswith('SELECT '):
             return self.select(s, params)
         m = re.match(r'^USE (%s)$' % IDENT, s, re.I)
         if m:
@@ -790,8 +789,8 @@ class Connection:
             out = b''
             if session.db != before:
                 out += envchange(1, b_varchar(session.db), b_varchar(before))
-            for number, text_ in session.messages:
-                out += message(0xab, number, text_, 1, 0 if number == 5701 else 10)
+            for number, note in session.messages:
+                out += message(0xab, number, note, 1, 0 if number == 5701 else 10)
             session.messages = []
             if answer is not None:
                 out += result(*answer)
