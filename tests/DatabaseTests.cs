@@ -40,11 +40,17 @@ namespace Tests
             SqlConnection.ClearAllPools();
         }
 
+        public static SqlConnection Open(string database)
+        {
+            var conn = new SqlConnection(new SqlConnectionStringBuilder { DataSource = Instance, IntegratedSecurity = true, InitialCatalog = database }.ConnectionString);
+            conn.Open();
+            return conn;
+        }
+
         public static void Execute(string database, params string[] statements)
         {
-            using (var conn = new SqlConnection(new SqlConnectionStringBuilder { DataSource = Instance, IntegratedSecurity = true, InitialCatalog = database }.ConnectionString))
+            using (var conn = Open(database))
             {
-                conn.Open();
                 foreach (var sql in statements)
                     using (var cmd = new SqlCommand(sql, conn))
                         cmd.ExecuteNonQuery();
@@ -141,13 +147,6 @@ namespace Tests
 
     public class DbInstallTests
     {
-        private static SqlConnection Open(string database)
-        {
-            var conn = new SqlConnection(new SqlConnectionStringBuilder { DataSource = SqlStandIn.Instance, IntegratedSecurity = true, InitialCatalog = database }.ConnectionString);
-            conn.Open();
-            return conn;
-        }
-
         [Fact]
         public void PermissionsReadBackAsSavedAndRevoke()
         {
@@ -159,7 +158,7 @@ namespace Tests
                 new DbPermission(DbPermission.Type.UPDATE, DbPermission.State.DENY, "dbo", "PRM", "ACCESS_STR"),
                 new DbPermission(DbPermission.Type.DELETE, DbPermission.State.GRANT, "dbo", "MEDARB"),
             };
-            using (var conn = Open("ACME"))
+            using (var conn = SqlStandIn.Open("ACME"))
             {
                 foreach (var p in saved)
                     p.Save(conn, "public");
@@ -179,7 +178,7 @@ namespace Tests
             SqlStandIn.Execute("master", @"CREATE LOGIN [HOST\BraneliaUsers] FROM WINDOWS;");
             var install = new DbInstall();
             string method;
-            using (var conn = Open("ACME"))
+            using (var conn = SqlStandIn.Open("ACME"))
                 Assert.Equal(DbInstall.InstallResult.FIXED, install.RepairAccessControl(conn, false, out method));
             // Access control off: the prefixed users go, the guest group becomes db_owner.
             Assert.Equal("SPCSOFF", method);
@@ -187,7 +186,7 @@ namespace Tests
                 SqlStandIn.Names("databases", "acme", "principals").Where(n => !n.StartsWith("db_") && n != "public" && !n.StartsWith("branelia")).ToArray());
             Assert.Contains(@"HOST\BraneliaUsers", SqlStandIn.Members("acme", "db_owner"));
 
-            using (var conn = Open("BETA"))
+            using (var conn = SqlStandIn.Open("BETA"))
                 Assert.Equal(DbInstall.InstallResult.FIXED, install.RepairAccessControl(conn, false, out method));
             // Access control on: users without a MEDARB row and the bureau user go; the bureau user
             // comes back for the guest group.

@@ -48,9 +48,9 @@ def new_database(name, owner, collation='SQL_Latin1_General_CP1_CI_AS'):
 def load_instance():
     seed = json.load(open(SEED))
     inst = {'config': {'clr enabled': [0, 0]}, 'logins': {}, 'databases': {}, 'next_id': 65536}
-    for name, role in [('sa', 'sysadmin')] + [(r, None) for r in SERVER_ROLES]:
-        add_login(inst, name, 'R' if role is None else 'S')
-    inst['logins']['sa']['roles'].append('sysadmin')
+    add_login(inst, 'sa', 'S', ['sysadmin'])
+    for role in SERVER_ROLES:
+        add_login(inst, role, 'R')
     for login in seed.get('logins', []):
         add_login(inst, login['name'], login['type'])
     for name in ['master', 'tempdb', 'model', 'msdb']:
@@ -69,8 +69,8 @@ def load_instance():
     return inst
 
 
-def add_login(inst, name, kind):
-    inst['logins'][key(name)] = {'name': name, 'type': kind, 'roles': [],
+def add_login(inst, name, kind, roles=()):
+    inst['logins'][key(name)] = {'name': name, 'type': kind, 'roles': list(roles),
                                  'createdate': datetime.datetime.now().isoformat()}
 
 
@@ -130,9 +130,6 @@ class Session:
     # ---- values and expressions
     def value(self, text, row, params):
         text = text.strip()
-        m = re.match(r'^\((.*)\)$', text, re.S)
-        if m and split_top(m.group(1), ',') == [m.group(1).strip()]:
-            return self.value(m.group(1), row, params)
         terms = split_top(text, '+')
         if len(terms) > 1:
             values = [self.value(t, row, params) for t in terms]
@@ -744,8 +741,7 @@ class Connection:
         inst = self.server.inst
         with self.server.lock:
             if key(login) not in inst['logins']:
-                add_login(inst, login, 'U')
-                inst['logins'][key(login)]['roles'].append('sysadmin')
+                add_login(inst, login, 'U', ['sysadmin'])
         session = Session(self.server, login)
         try:
             session.db = session.database(database)['name']
