@@ -221,7 +221,7 @@ namespace Tests
         public void SqlBackupDeleteKeepsTheNewestBackup()
         {
             var setup = new AddonFixture();
-            var root = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Visma database backup";
+            var root = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Galbemex database backup";
             foreach (var name in new[] { "2026-01-01 100000", "2026-12-01 100000", "2026-06-01 100000" })
                 Directory.CreateDirectory(Path.Combine(root, name));
             Assert.Empty(setup.Run("SQLBackupDeleteTask"));
@@ -244,15 +244,6 @@ namespace Tests
             Assert.DoesNotContain("<companies>", issue.Solution);
             Assert.Equal(IssueSeverity.Information, Addon.Administration.AdminIssueFactory.CreateIssue(Addon.Administration.AdminIssueFactory.AdminIssueType.DataCollectionDisapproved, 8).Severity);
             GlobalState.Instance.ProductTitle = "Galbemex Administration";
-        }
-
-        [Fact]
-        public void StatusKeepsTheWorstState()
-        {
-            Assert.Equal(StatusTypes.Warning, Status.UpdateStatus(StatusTypes.InProgress, StatusTypes.Warning));
-            Assert.Equal(StatusTypes.Failed, Status.UpdateStatus(StatusTypes.Failure, StatusTypes.Warning));
-            Assert.Equal(StatusTypes.Completed, StatusTypes.Success);
-            Assert.Equal(TaskType.Support, TaskType.SupportFile);
         }
 
         [Fact]

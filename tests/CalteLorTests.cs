@@ -11,15 +11,16 @@ namespace Tests
         private readonly string root = TestPaths.NewFolder();
         private string AppData { get { return Path.Combine(root, "appdata"); } }
         private string Company { get { return Path.Combine(AppData, "C42"); } }
+        private string customerId = "C42", bureauDatabase = "BUREAU_DB";
 
         // The parameters every call shares, with the call's own node and the company's connect info.
         private string Xml(string connectInfo, params XElement[] nodes)
         {
             return new XElement("RootNode", new XElement("Parameters",
                 new XElement("DataStore", new XElement("UsesLocalServer", "true"), new XElement("SQLServer", @"srv\GALBEMEX"), new XElement("LocalSQLServer", @"(local)\GALBEMEX")),
-                new XElement("CustomerInfo", new XElement("ConnectInfo", connectInfo), new XElement("CustomerId", "C42")),
+                new XElement("CustomerInfo", new XElement("ConnectInfo", connectInfo), new XElement("CustomerId", customerId)),
                 new XElement("CurrentApplication", new XElement("ApplicationDirectory", AppData)),
-                new XElement("Bureau", new XElement("DatabaseName", "BUREAU_DB"), new XElement("OnlineBureauGuid", "g")),
+                new XElement("Bureau", new XElement("DatabaseName", bureauDatabase), new XElement("OnlineBureauGuid", "g")),
                 new XElement("BureauApp", new XElement("BureauAppName", "Byrå"), new XElement("BureauVersion", "1.0")),
                 new XElement("ProgramUser", new XElement("Signature", "AB"), new XElement("EmailWork", "ab@example.se")),
                 new XElement("LoginData", new XElement("UserName", "user"), new XElement("Password", "pw")),
@@ -80,6 +81,8 @@ namespace Tests
             Status(BureauInterface.RemoveCompany(Xml(Company, new XElement("RemoveCompany"))), out ret, out op);
             Assert.Equal(new[] { "18", "0" }, new[] { ret, op });
             File.Delete(Path.Combine(Company, "inuse.lck"));
+            inUse = Status(BureauInterface.IsCompanyInUse(Xml(Company)), out ret, out op);
+            Assert.Equal("false", inUse.Element("IsCompanyInUse").Element("InUse").Value);
             Status(BureauInterface.RemoveCompany(Xml(Company, new XElement("RemoveCompany"))), out ret, out op);
             Assert.Equal(new[] { "1", "2" }, new[] { ret, op });
             Assert.False(Directory.Exists(Company));
@@ -99,11 +102,13 @@ namespace Tests
             var info = Status(BureauInterface.GetBackupInfo(Xml("", new XElement("GetBackupInfo", new XElement("FilePath", backup)))), out ret, out op);
             Assert.Equal("Testbolaget AB", info.Element("GetBackupInfo").Element("Name").Value);
 
-            Directory.Delete(Company, true);
+            customerId = "C77";
+            bureauDatabase = "OTHER_DB";
             var restored = XDocument.Parse(BureauInterface.RestoreCompanyBackup(Xml("", new XElement("RestoreCompanyBackup", new XElement("FilePath", backup))))).Root.Element("Status");
-            Assert.Equal(Company, restored.Element("ConnectInfo").Value);
+            Assert.Equal(Path.Combine(AppData, "C77"), restored.Element("ConnectInfo").Value);
             Assert.Equal("1", restored.Element("ConnectInfoOp").Value);
-            Assert.True(File.Exists(Path.Combine(Company, "company.ini")));
+            info = Status(BureauInterface.GetCompanySystemInfo(Xml(restored.Element("ConnectInfo").Value)), out ret, out op);
+            Assert.Equal("OTHER_DB", info.Element("GetCompanySystemInfo").Element("DatabaseName").Value);
 
             Status(BureauInterface.RestoreCompanyBackup(Xml("", new XElement("RestoreCompanyBackup", new XElement("FilePath", backup + ".x")))), out ret, out op);
             Assert.Equal(new[] { "10", "0" }, new[] { ret, op });
@@ -135,7 +140,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CheckOutCopiesToTheLocalFolder()
+        public void CheckOutAndInCopyWithTheirDatabaseNames()
         {
             string ret, op;
             Open("");
@@ -147,6 +152,12 @@ namespace Tests
             Assert.Equal(Path.Combine(local, "C42"), result.Element("ConnectInfo").Value);
             Assert.Equal("1", result.Element("ConnectInfoOp").Value);
             Assert.Contains("DatabaseName=LOCAL_DB", File.ReadAllText(Path.Combine(local, "C42", "company.ini")));
+
+            node.Element("Operation").Value = "11";
+            result = Status(BureauInterface.CheckInOut(Xml(Path.Combine(local, "C42"), node)), out ret, out op).Element("CheckInOut");
+            Assert.Equal(Company, result.Element("ConnectInfo").Value);
+            Assert.Contains("DatabaseName=SERVER_DB", File.ReadAllText(Path.Combine(Company, "company.ini")));
+            Assert.False(Directory.Exists(Path.Combine(local, "C42")));
         }
 
         [Fact]

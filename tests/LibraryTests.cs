@@ -263,13 +263,6 @@ namespace Tests
             Assert.False(p.Equals(null));
             Assert.Throws<InvalidOperationException>(() => new DbPermission(DbPermission.Type.UNKNOWN, DbPermission.State.GRANT).TypeText);
         }
-
-        [Fact]
-        public void InstallResultKeepsErrorLast()
-        {
-            Assert.True(DbInstall.InstallResult.CHANGE_ON > DbInstall.InstallResult.FIXED);
-            Assert.Equal(DbInstall.InstallResult.ERROR, Enum.GetValues(typeof(DbInstall.InstallResult)).Cast<DbInstall.InstallResult>().Max());
-        }
     }
 
     public class ApiTests

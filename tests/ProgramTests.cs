@@ -111,7 +111,8 @@ namespace Tests
             new ConfigurationResults().UpdateTextBox();
             var folder = Directory.GetDirectories(Path.GetTempPath(), "va*").Except(before).Single();
             var html = File.ReadAllText(Path.Combine(folder, "simplereport.html"));
-            Assert.True(html.IndexOf("Titel Error") < html.IndexOf("Titel Warning"));
+            int error = html.IndexOf("Titel Error"), warning = html.IndexOf("Titel Warning");
+            Assert.True(error >= 0 && error < warning);
             Assert.Contains("ADM-114-", html);
 
             var text = Path.Combine(TestPaths.NewFolder(), "rapport.txt");

@@ -129,7 +129,8 @@ namespace TeldaLin.Assist.Client.Utilities
 
         public static bool GetXSqlFromReg
         {
-            get { return Convert.ToInt32(GetAppPathValue("XSQL") ?? 0) != 0; }
+            // As TaskLoader.CheckIsXSql: only a present DWORD 0 means not XSQL.
+            get { object xSql = GetAppPathValue("XSQL"); return !(xSql is int && (int)xSql == 0); }
         }
 
         public static string GetCommonAppPathFromReg
@@ -193,8 +194,12 @@ namespace TeldaLin.Assist.Client.Utilities
             try
             {
                 foreach (var share in ROOT.CIMV2.Win32.Share.GetInstances())
+                {
                     if (string.Compare(share.Path0, path, true) == 0)
+                    {
                         return share;
+                    }
+                }
             }
             catch (Exception ex)
             {

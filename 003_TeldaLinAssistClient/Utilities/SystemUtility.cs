@@ -72,13 +72,19 @@ namespace TeldaLin.Assist.Client.Utilities
             using (var list = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\ProfileList"))
             {
                 if (list != null)
+                {
                     foreach (var sid in list.GetSubKeyNames())
+                    {
                         using (var profile = list.OpenSubKey(sid))
                         {
                             var path = profile.GetValue("ProfileImagePath") as string;
                             if (!string.IsNullOrEmpty(path) && Directory.Exists(Environment.ExpandEnvironmentVariables(path)))
+                            {
                                 profiles.Add(Environment.ExpandEnvironmentVariables(path));
+                            }
                         }
+                    }
+                }
             }
             return profiles;
         }

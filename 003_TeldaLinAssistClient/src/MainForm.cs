@@ -1,3 +1,7 @@
+/*
+ * The wizard's window. TaskLoader fills it with the add-ons' tasks; a chosen task runs on a worker
+ * thread while the progress page shows, then the summary and results pages follow.
+ */
 using System;
 using System.Collections.Generic;
 using System.Drawing;

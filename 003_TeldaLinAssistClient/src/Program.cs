@@ -1,3 +1,7 @@
+/*
+ * Entry point. Takes the loading mode from the first argument that names one, runs MainForm and,
+ * when it closes, saves the run's log in the temp folder under the product's title.
+ */
 using System;
 using System.Windows.Forms;
 using TeldaLin.Assist.Client.Utilities;
@@ -19,10 +23,10 @@ namespace TeldaLin.Assist.Client
             GlobalState.Instance.LoadingMode = LoadingModes.All;
             foreach (string arg in args)
             {
-                LoadingModes mode;
-                if (Enum.TryParse(arg.TrimStart('/', '-'), true, out mode))
+                string word = arg.TrimStart('/', '-');
+                if (Array.Exists(Enum.GetNames(typeof(LoadingModes)), name => name.Equals(word, StringComparison.OrdinalIgnoreCase)))
                 {
-                    GlobalState.Instance.LoadingMode = mode;
+                    GlobalState.Instance.LoadingMode = (LoadingModes)Enum.Parse(typeof(LoadingModes), word, true);
                     break;
                 }
             }
@@ -31,6 +35,7 @@ namespace TeldaLin.Assist.Client
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());
+            Logger.Instance.Save(System.IO.Path.GetTempPath(), "GalbemexAssist " + GlobalState.Instance.ProductTitle, true);
         }
     }
 }

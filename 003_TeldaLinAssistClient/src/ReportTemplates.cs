@@ -1,3 +1,6 @@
+/*
+ * The HTML pieces and images the results page is built from.
+ */
 using System.Drawing;
 
 namespace TeldaLin.Assist.Client

@@ -1,3 +1,6 @@
+/*
+ * Typed access to the program's texts in Texts.resx.
+ */
 namespace TeldaLin.Assist.Client
 {
     /// <summary>

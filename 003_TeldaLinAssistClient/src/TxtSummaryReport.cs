@@ -1,3 +1,6 @@
+/*
+ * Writes the results of the finished task to a plain text file.
+ */
 using System;
 using System.IO;
 using System.Text;

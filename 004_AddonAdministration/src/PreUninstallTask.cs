@@ -36,7 +36,7 @@ namespace Addon.Administration
                     RegistryKey shared = baseKey.OpenSubKey(regShared);
 
                     string smi32Filename = "smi32.exe";
-                    string smiApplicationFolder = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles) + @"\Visma Smi\";
+                    string smiApplicationFolder = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonProgramFiles) + @"\Galbemex Smi\";
 
                     try
                     {

@@ -15,7 +15,7 @@ namespace Addon.Administration
                 try
                 {
                     SetStatus(AdminGuiFactory.SectionSqlBackupDelete, StatusTypes.Information);
-                    SqlServerUtility.SqlBackupDelete(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Visma database backup", true);
+                    SqlServerUtility.SqlBackupDelete(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Galbemex database backup", true);
                     SetStatus(AdminGuiFactory.SectionSqlBackupDelete, StatusTypes.OK);
                 }
                 catch (Exception ex2)

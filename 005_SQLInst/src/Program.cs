@@ -82,9 +82,8 @@ namespace SQLInst
             bool lRepairFlag = (lArg1 == "/repair" || lArg1 == "/r" ? true : false);
             int lOffset = (lRepairFlag == true ? 1 : 0);
             DbInstall lInstall = new DbInstall();
-            // The default instance here differs from the one the help text prints; a given
-            // instance is used as typed, only its prefix is checked below.
-            string lInstance = args.Length >= lOffset + 1 ? args[lOffset] : @"(local)\VISMA";
+            // A given instance is used as typed, only its prefix is checked below.
+            string lInstance = args.Length >= lOffset + 1 ? args[lOffset] : @"(local)\GALBEMEX";
             // A second argument after the instance overrides detection; with no instance argument
             // there can be no commondb argument either, since position decides meaning.
             string lCommonDbName = args.Length >= lOffset + 1 + 1 ? args[lOffset + 1] : GetCommonDBName();

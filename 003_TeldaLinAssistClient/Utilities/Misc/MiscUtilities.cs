@@ -168,11 +168,19 @@ namespace TeldaLin.Assist.Client.Utilities.Misc
             using (var appIds = Registry.ClassesRoot.OpenSubKey("AppID"))
             {
                 if (appIds == null)
+                {
                     return;
+                }
                 foreach (var id in appIds.GetSubKeyNames())
+                {
                     using (var appId = appIds.OpenSubKey(id))
+                    {
                         if (appId != null && Convert.ToString(appId.GetValue(null)).IndexOf("Galbemex", StringComparison.OrdinalIgnoreCase) >= 0)
+                        {
                             GlobalState.Instance.SupportFile.AddKey(Registry.ClassesRoot, @"AppID\" + id);
+                        }
+                    }
+                }
             }
         }
     }

@@ -1,3 +1,6 @@
+/*
+ * The summary page's count row and the window that shows this run's log.
+ */
 using System.Drawing;
 using System.Windows.Forms;
 using TeldaLin.Assist.Client.Properties;
