@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Microsoft.Win32;
 using TeldaLin.Assist.Client.Utilities;
+using TeldaLin.Assist.Client.Utilities.Misc;
 using TeldaLin.Assist.Core;
 using Xunit;
 
@@ -115,6 +116,8 @@ namespace Tests
             Assert.Equal("Kontrollerar installationen:" + StatusTypes.Completed, setup.Steps.Last());
             Assert.Equal("Network", setup.GetAppPath("InstalledTypeForSql"));
             Assert.Equal(0, setup.GetAppPath("modified"));
+            Assert.True(((Addon.Administration.AdministrationBaseTask)AddonFixture.Create("InstallTask")).SetAppPathModified(true));
+            Assert.Equal(1, setup.GetAppPath("modified"));
             Assert.Contains("WMax=Y", File.ReadAllText(Path.Combine(setup.Root, "ini", "spcsadm.ini")));
             Assert.Contains("Netw=1", File.ReadAllText(Path.Combine(setup.Root, "common", "GarverenLog.ini")));
         }
@@ -152,6 +155,42 @@ namespace Tests
             File.Delete(Path.Combine(setup.Root, "ini", "spcsadm.ini"));
             CommonTaskFunctions.InstallationBackupRestore();
             Assert.True(File.Exists(Path.Combine(setup.Root, "ini", "spcsadm.ini")));
+
+            // The database files of an earlier instance move into the instance's data folder.
+            const string instances = @"Microsoft\Microsoft SQL Server\Instance Names\SQL", setupKey = @"Microsoft\Microsoft SQL Server\MSSQL.GALBEMEX\Setup";
+            using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey(instances))
+                key.SetValue("GALBEMEX", "MSSQL.GALBEMEX");
+            using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey(setupKey))
+                key.SetValue("SQLDataRoot", setup.Folder("sql"));
+            try
+            {
+                var data = setup.Folder("sql/Data");
+                var old = setup.Folder("olddata");
+                var names = new[] { "a.mdf", "a_log.ldf", "b.mdf", "b_log.ldf", "c.mdf" };
+                foreach (var name in names.Concat(new[] { "model.mdf" }))
+                    File.WriteAllText(Path.Combine(old, name), name);
+                using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey("RenvaFen"))
+                    key.SetValue("DatabaseFilesOrgPath", old.TrimEnd('/'));
+                File.WriteAllText(Path.Combine(old, "z.mdf"), "z");
+                // One file is locked and cannot be copied: the files stay where they are.
+                using (new FileStream(Path.Combine(old, "z.mdf"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    Assert.Empty(setup.Run("PreInstallTask"));
+                Assert.Equal("", MiscUtilities.GetDatabaseFilesTargetPath());
+                Assert.True(Directory.Exists(old));
+
+                // A database whose name ends like a system database's is copied too, and an
+                // earlier backup folder leaves the old folder in place.
+                File.Delete(Path.Combine(old, "z.mdf"));
+                File.WriteAllText(Path.Combine(old, "mymodel.mdf"), "m");
+                Directory.CreateDirectory(old.TrimEnd('/') + "_Backup");
+                Assert.Empty(setup.Run("PreInstallTask"));
+                Assert.Equal(names.Concat(new[] { "mymodel.mdf" }), Directory.GetFiles(data).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+                Assert.Equal(data, MiscUtilities.GetDatabaseFilesTargetPath() + "/");
+            }
+            finally
+            {
+                SystemUtility.GetLocalMachineSoftwareKey32().DeleteSubKeyTree(@"Microsoft\Microsoft SQL Server", false);
+            }
         }
 
         [Fact]
@@ -275,7 +314,7 @@ namespace Tests
         public void UpgradeFromReadsThePreviousVersion()
         {
             var setup = new AddonFixture();
-            File.WriteAllText(Path.Combine(setup.Root, "common", "InstallInfo.ini"), "[InstallInfo]\r\nPrevVersion=2025.3\r\n");
+            File.WriteAllText(Path.Combine(setup.Root, "ini", "InstallInfo.ini"), "[InstallInfo]\r\nPrevVersion=2025.3\r\n");
             Assert.Equal("2025.3", AddonFixture.Create("ModifyTask").UpgradeFrom);
         }
     }

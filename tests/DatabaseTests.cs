@@ -157,6 +157,8 @@ namespace Tests
                 new DbPermission(DbPermission.Type.SELECT, DbPermission.State.GRANT, "dbo"),
                 new DbPermission(DbPermission.Type.UPDATE, DbPermission.State.DENY, "dbo", "PRM", "ACCESS_STR"),
                 new DbPermission(DbPermission.Type.DELETE, DbPermission.State.GRANT, "dbo", "MEDARB"),
+                new DbPermission(DbPermission.Type.EXECUTE, DbPermission.State.WITH_GRANT, "dbo"),
+                new DbPermission(DbPermission.Type.ALTER_ANY_CERTIFIKATE, DbPermission.State.GRANT),
             };
             using (var conn = SqlStandIn.Open("ACME"))
             {

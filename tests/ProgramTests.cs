@@ -99,7 +99,24 @@ namespace Tests
             texts = All(new ConfigurationSummary()).Select(c => c.Text).ToList();
             Assert.Contains("Supportfilen för Galbemex Administration är klar", texts);
             Assert.Contains("Klicka på Spara för att spara supportfilen och avsluta.", texts);
+
+            // Save with no support file to save leaves both buttons usable.
             GlobalState.Instance.SupportFile = null;
+            var page = new ConfigurationSummary();
+            var buttons = All(page).OfType<Button>().ToList();
+            buttons.Single(b => b.Name == "ctrlSaveBtn").PerformClick();
+            Assert.All(buttons, b => Assert.True(b.Enabled));
+
+            // Results without summary controls still get the closing label.
+            GlobalState.Instance.Results.SummaryControls = null;
+            try
+            {
+                Assert.Contains("Klicka på Spara för att spara supportfilen och avsluta.", All(new ConfigurationSummary()).Select(c => c.Text));
+            }
+            finally
+            {
+                GlobalState.Instance.Results.SummaryControls = new List<UserControl>();
+            }
         }
 
         [Fact]
@@ -108,12 +125,21 @@ namespace Tests
             Issues(IssueSeverity.Warning, IssueSeverity.Error);
             GlobalState.Instance.SelectedTaskType = TaskType.Repair;
             var before = Directory.GetDirectories(Path.GetTempPath(), "va*");
-            new ConfigurationResults().UpdateTextBox();
+            var results = new ConfigurationResults();
+            results.UpdateTextBox();
             var folder = Directory.GetDirectories(Path.GetTempPath(), "va*").Except(before).Single();
             var html = File.ReadAllText(Path.Combine(folder, "simplereport.html"));
             int error = html.IndexOf("Titel Error"), warning = html.IndexOf("Titel Warning");
             Assert.True(error >= 0 && error < warning);
             Assert.Contains("ADM-114-", html);
+
+            // Shown again, as after going back to the summary, the page lists each issue once.
+            before = Directory.GetDirectories(Path.GetTempPath(), "va*");
+            results.UpdateTextBox();
+            folder = Directory.GetDirectories(Path.GetTempPath(), "va*").Except(before).Single();
+            html = File.ReadAllText(Path.Combine(folder, "simplereport.html"));
+            Assert.Equal(error, html.IndexOf("Titel Error"));
+            Assert.Equal(-1, html.IndexOf("Titel Error", error + 1));
 
             var text = Path.Combine(TestPaths.NewFolder(), "rapport.txt");
             new TxtSummaryReport().Generate(text);

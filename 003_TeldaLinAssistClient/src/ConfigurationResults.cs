@@ -159,6 +159,7 @@ namespace TeldaLin.Assist.Client
         public void UpdateTextBox()
         {
             string reportpage = ReportTemplates.headertemplate;
+            issuesHTML = string.Empty;
             // Sorts the shared issue list in place, so later readers of Results.Issues see this
             // order too: higher Severity values first, then lower ProductId, then lower Id. For
             // two issues of equal severity with ProductId 2 and 5, the ProductId 2 issue comes
@@ -411,14 +412,15 @@ namespace TeldaLin.Assist.Client
 
                 this.Cursor = Cursors.Default;
             }
+            saveFileDialog1.Dispose();
         }
 
         private void LnkTechnical_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Opens the log window modally, with this control as its owner, so the results page
             // waits until it closes.
-            var log = new LogWindow();
-            log.ShowDialog(this);
+            using (var log = new LogWindow())
+                log.ShowDialog(this);
         }
 
         private void BtnBack_Click(object sender, EventArgs e)

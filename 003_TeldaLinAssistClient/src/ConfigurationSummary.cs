@@ -191,7 +191,7 @@ namespace TeldaLin.Assist.Client
                 Padding m = lblFinish.Margin;
                 lblFinish.Font = new Font("Microsoft Sans Serif", 9.75F);
                 m.Left = 41;
-                if (GlobalState.Instance.Results.SummaryControls.Count > 0)
+                if (GlobalState.Instance.Results.SummaryControls != null && GlobalState.Instance.Results.SummaryControls.Count > 0)
                     m.Top = 0;
                 else
                     m.Top = 30;
@@ -235,8 +235,8 @@ namespace TeldaLin.Assist.Client
         private void ctrlSaveBtn_Click(object sender, EventArgs e)
         {
             // Both buttons are disabled first, so neither Finish nor a second save can start while
-            // the dialog is open or the write is running. They are re-enabled on cancel or after a
-            // failed save.
+            // the dialog is open or the write is running. They are re-enabled on cancel, after a
+            // failed save, or at once when there is no support file to save.
             this.ctrlNextButton.Enabled = false;
             this.ctrlSaveBtn.Enabled = false;
 
@@ -270,6 +270,12 @@ namespace TeldaLin.Assist.Client
                     this.ctrlNextButton.Enabled = true;
                     this.ctrlSaveBtn.Enabled = true;
                 }
+                dialog.Dispose();
+            }
+            else
+            {
+                this.ctrlNextButton.Enabled = true;
+                this.ctrlSaveBtn.Enabled = true;
             }
         }
 

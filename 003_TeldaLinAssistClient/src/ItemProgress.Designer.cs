@@ -10,6 +10,8 @@ namespace TeldaLin.Assist.Client
             {
                 components.Dispose();
             }
+            if (disposing)
+                this.animationTimer.Dispose();
             base.Dispose(disposing);
         }
 

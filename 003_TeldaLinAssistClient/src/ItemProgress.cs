@@ -109,6 +109,7 @@ namespace TeldaLin.Assist.Client
                 // With Step 1 from the designer and the default range of 0 to 100, a 50 ms tick
                 // takes about five seconds to sweep the bar.
                 this.animationTimer.Interval = 50;
+                this.animationTimer.Tick -= new EventHandler(AnimationTimer_Tick);
                 this.animationTimer.Tick += new EventHandler(AnimationTimer_Tick);
                 this.animationTimer.Enabled = true;
             }

@@ -108,20 +108,21 @@ namespace TeldaLin.Assist.Client
 
 
                string registryKeyPath = @"Microsoft\Windows\CurrentVersion\App Paths\" + fileName;
-               RegistryKey erpKey = key.OpenSubKey(registryKeyPath);
-
-               if (erpKey != null)
+               using (RegistryKey erpKey = key.OpenSubKey(registryKeyPath))
                {
-                   object xSql = erpKey.GetValue("XSQL");
-                   if (xSql == null)
+                   if (erpKey != null)
                    {
-                       throw new ArgumentException("Registry value XSQL not found.");
-                   }
-                   // The unboxing cast succeeds only for an integer (DWORD) value. Any other
-                   // stored type throws and is caught, which leaves the result true.
-                   if ((int)xSql == 0)
-                   {
-                       isXsql = false;
+                       object xSql = erpKey.GetValue("XSQL");
+                       if (xSql == null)
+                       {
+                           throw new ArgumentException("Registry value XSQL not found.");
+                       }
+                       // The unboxing cast succeeds only for an integer (DWORD) value. Any other
+                       // stored type throws and is caught, which leaves the result true.
+                       if ((int)xSql == 0)
+                       {
+                           isXsql = false;
+                       }
                    }
                }
             }

@@ -348,7 +348,7 @@ namespace Addon.Administration
 
                 if (issue.Title.Contains("<the_company>"))
                 {
-                    issue.Solution = issue.Solution.Replace("<the_company>", company);
+                    issue.Title = issue.Title.Replace("<the_company>", company);
                 }
 
                 if (issue.Description.Contains("<the_company>"))

@@ -169,7 +169,7 @@ namespace Addon.Administration
                 string iniPath = "";
                 string dummyPath = "";
 
-                GetRegistryPaths(ref dummyPath, ref dummyPath, ref iniPath, ref dummyPath);
+                GetRegistryPaths(ref iniPath, ref dummyPath, ref dummyPath, ref dummyPath);
                 string installIni = System.IO.Path.Combine(iniPath, "InstallInfo.ini");
 
                 return _GetPrivateProfileString("InstallInfo", "PrevVersion", "", 32, installIni);
@@ -924,14 +924,17 @@ namespace Addon.Administration
                 string exeFileName = GetExeFileName();
                 string appPathKey = @"Microsoft\Windows\CurrentVersion\App Paths\";
 
-                RegistryKey softwareKey = SystemUtility.GetLocalMachineSoftwareKey32();
-                RegistryKey installedKey = softwareKey.OpenSubKey(appPathKey + exeFileName, true);
-                int value = 0;
+                using (RegistryKey softwareKey = SystemUtility.GetLocalMachineSoftwareKey32())
+                using (RegistryKey installedKey = softwareKey.OpenSubKey(appPathKey + exeFileName, true))
+                {
+                    int value = 0;
 
-                if (modified == true)
-                    value = 1;
+                    if (modified == true)
+                        value = 1;
 
-                installedKey.SetValue("modified", value, RegistryValueKind.DWord);
+                    installedKey.SetValue("modified", value, RegistryValueKind.DWord);
+                    result = true;
+                }
             }
             catch (Exception ex)
             {

@@ -31,6 +31,7 @@ namespace Addon.Administration
 				if (!MiscUtilities.VerifySqlService(GetInstanceName()))
 				{
 					Logger.LogError("Error: Galbemex database instance missing or could not be started.");
+					return false;
 				}
 
 				///////////////////////////////////////////////////////////////////////////////
@@ -39,20 +40,21 @@ namespace Addon.Administration
 				Microsoft.SqlServer.Management.Smo.Server server = MiscUtilities.GetSQLServer();
 
 				var productExecFileName = CommonTaskFunctions.GetProductExeFileName;
-				var hklm = SystemUtility.GetLocalMachineSoftwareKey32();
 				var registryPath = @"Microsoft\Windows\CurrentVersion\App Paths\" + productExecFileName;
-				var AppPath = hklm.OpenSubKey(registryPath);
-
-				if (AppPath != null)
+				using (var hklm = SystemUtility.GetLocalMachineSoftwareKey32())
+				using (var AppPath = hklm.OpenSubKey(registryPath))
 				{
-					var company_path = AppPath.GetValue("DefaultCompanyPath");
-					if (company_path == null)
+					if (AppPath != null)
 					{
-						Logger.LogError("RestoreOvnBolDatabases: Failed to retrieve path to ovnbol backups from registry.");
-						return false;
-					}
+						var company_path = AppPath.GetValue("DefaultCompanyPath");
+						if (company_path == null)
+						{
+							Logger.LogError("RestoreOvnBolDatabases: Failed to retrieve path to ovnbol backups from registry.");
+							return false;
+						}
 
-					pathToOvnBol = company_path.ToString();
+						pathToOvnBol = company_path.ToString();
+					}
 				}
 
 				// pick the right search pattern for our variant
@@ -212,8 +214,7 @@ namespace Addon.Administration
 					server.Settings.LoginMode.ToString());
 
 				// change login to mixed for sa login later on:
-				if ((server.Settings.LoginMode != ServerLoginMode.Mixed) &&
-					(server.Settings.LoginMode != ServerLoginMode.Integrated))
+				if (server.Settings.LoginMode != ServerLoginMode.Mixed)
 				{
 					ServerLoginMode oldServerLoginMode = server.Settings.LoginMode;
 					server.Settings.LoginMode = ServerLoginMode.Mixed;

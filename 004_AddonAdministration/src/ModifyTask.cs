@@ -37,8 +37,9 @@ namespace Addon.Administration
             string curparam = Environment.CommandLine.ToLower();
             if (curparam.Contains("common="))
             {
-                int pos = curparam.IndexOf("common=");
-                string commonPath = Environment.CommandLine.Substring(pos + 7);
+                string commonArg = Array.Find(Environment.GetCommandLineArgs(), arg => arg.ToLower().Contains("common="));
+                int pos = commonArg.ToLower().IndexOf("common=");
+                string commonPath = commonArg.Substring(pos + 7);
                 if (commonPath.StartsWith("\""))
                 {
                     commonPath = commonPath.Remove(0, 1);
@@ -102,6 +103,7 @@ namespace Addon.Administration
                                 catch (Exception e)
                                 {
                                     Logger.LogInfo("Error writing to registry (App Paths).\n{0}", e.ToString());
+                                    key.Close();
                                     GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.ModifyWriteRegistryError, 0));
 
                                     SetStatus("Ändrar installationen", StatusTypes.Failed);

@@ -50,10 +50,10 @@ namespace Addon.Administration
                     Logger.LogInfo("Starting to restore database files");
                     IEnumerable<string> files = Directory.EnumerateFiles(databaseTargetPath, "*.*", SearchOption.TopDirectoryOnly)
                         .Where(s => s.ToLower().EndsWith(".mdf") || s.ToLower().EndsWith(".ldf"))
-                        .Where(s => !s.ToLower().Contains("master.mdf") && !s.ToLower().Contains("mastlog.ldf"))
-                        .Where(s => !s.ToLower().Contains("model.mdf") && !s.ToLower().Contains("modellog.ldf"))
-                        .Where(s => !s.ToLower().Contains("msdbdata.mdf") && !s.ToLower().Contains("msdblog.ldf"))
-                        .Where(s => !s.ToLower().Contains("tempdb.mdf") && !s.ToLower().Contains("templog.ldf"));
+                        .Where(s => Path.GetFileName(s).ToLower() != "master.mdf" && Path.GetFileName(s).ToLower() != "mastlog.ldf")
+                        .Where(s => Path.GetFileName(s).ToLower() != "model.mdf" && Path.GetFileName(s).ToLower() != "modellog.ldf")
+                        .Where(s => Path.GetFileName(s).ToLower() != "msdbdata.mdf" && Path.GetFileName(s).ToLower() != "msdblog.ldf")
+                        .Where(s => Path.GetFileName(s).ToLower() != "tempdb.mdf" && Path.GetFileName(s).ToLower() != "templog.ldf");
 
                     int fileCount = 0;
                     try
@@ -71,6 +71,7 @@ namespace Addon.Administration
                     catch (Exception e)
                     {
                         Logger.LogError(string.Format("Exception while copying database files: {0}", e.ToString()));
+                        return;
                     }
 
                     if (fileCount > 0)
@@ -78,8 +79,15 @@ namespace Addon.Administration
                         Logger.LogInfo(string.Format("Successfully copied {0} database files.", fileCount));
                         MiscUtilities.SetDatabaseFilesTargetPath(sqlDataPath);
                         string oldFilesName = databaseTargetPath + "_Backup";
-                        Directory.Move(databaseTargetPath, oldFilesName);
-                        Logger.LogInfo(string.Format("Old database files moved to folder {0}", oldFilesName.ToString()));
+                        try
+                        {
+                            Directory.Move(databaseTargetPath, oldFilesName);
+                            Logger.LogInfo(string.Format("Old database files moved to folder {0}", oldFilesName.ToString()));
+                        }
+                        catch (Exception e)
+                        {
+                            Logger.LogError(string.Format("Exception while moving old database files to folder {0}: {1}", oldFilesName, e.ToString()));
+                        }
                     }
                     else
                     {

@@ -66,11 +66,13 @@ namespace Addon.Administration
                             Logger.LogError("Exception getting reference counter for smi64.exe from registry.\n{0}", e.ToString());
                         }
                     }
+                    shared?.Close();
                 }
                 catch (Exception e)
                 {
                     Logger.LogError("Exception opening HKLM/Software.\n{0}", e.ToString());
                 }
+                baseKey.Close();
 
                 if (MiscUtilities.RemoveShareButPreserveIfUpgrade(AdminGuiFactory.AppDataShareName))
                 {

@@ -63,6 +63,7 @@ namespace Addon.Administration
 			catch (Exception ex)
 			{
 				Logger.LogError("Exception during install: {0}", ex.ToString());
+				SetStatus("Reparerar databaser", StatusTypes.Failure);
 				GlobalState.Instance.Results.Issues.Add(
 					AdminIssueFactory.CreateIssue(
 						AdminIssueFactory.AdminIssueType.UnexplainedError,

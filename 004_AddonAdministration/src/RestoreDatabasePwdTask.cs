@@ -32,16 +32,17 @@ namespace Addon.Administration
                 string testLogicalAppPath = "";
                 GetRegistryPaths(ref dummy, ref testPhysicalAppPath, ref testPhysicalCommonAppPath, ref testLogicalAppPath);
 
-                var procInfo = System.Diagnostics.Process.Start(Path.Combine(testPhysicalAppPath, GetExeFileName()), "/PWDADM");
-
-                // Ensure that the hosted process can set focus when needed.
-                User32.AllowSetForegroundWindow(procInfo.Id);
-
-                procInfo.WaitForExit();
-
-                if (procInfo.ExitCode != 0)
+                using (var procInfo = System.Diagnostics.Process.Start(Path.Combine(testPhysicalAppPath, GetExeFileName()), "/PWDADM"))
                 {
-                    throw new Exception(string.Format("Processen avslutades med felkod {0}.", procInfo.ExitCode));
+                    // Ensure that the hosted process can set focus when needed.
+                    User32.AllowSetForegroundWindow(procInfo.Id);
+
+                    procInfo.WaitForExit();
+
+                    if (procInfo.ExitCode != 0)
+                    {
+                        throw new Exception(string.Format("Processen avslutades med felkod {0}.", procInfo.ExitCode));
+                    }
                 }
 
                 SetStatus("Ändrar installationen", StatusTypes.Stopped);

@@ -23,6 +23,7 @@ namespace Addon.Administration
                     {
                         SetStatus("Ändrar installationen", StatusTypes.InProgress);
                         SetStatus("Ändrar installationen", StatusTypes.Information);
+                        bool failed = false;
                         string emptyPath = "";
                         string dataPath = "";
                         GetRegistryPaths(ref emptyPath, ref emptyPath, ref emptyPath, ref dataPath);
@@ -41,6 +42,7 @@ namespace Addon.Administration
                                     directorySecurity.RemoveAccessRule(obj);
                                 }
                             }
+                            Directory.SetAccessControl(dataPath, directorySecurity);
 
                             if (!CommonTaskFunctions.SetPermissonsForBraneliaUsers(dataPath, "BraneliaUsers"))
                             {
@@ -53,6 +55,7 @@ namespace Addon.Administration
                         {
                             GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.RestoreFailedDirNotExistError, 0));
                             SetStatus("Ändrar installationen", StatusTypes.Error);
+                            failed = true;
                             Logger.LogInfo("RestoreFaliledDirNotExistError path: {0}", new object[]
                             {
                                 dataPath
@@ -79,10 +82,12 @@ namespace Addon.Administration
                                 {
                                     GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.RestoreFailedShareError, 0));
                                     SetStatus("Ändrar installationen", StatusTypes.Error);
+                                    failed = true;
                                 }
                             }
                         }
-                        SetStatus("Ändrar installationen", StatusTypes.OK);
+                        if (!failed)
+                            SetStatus("Ändrar installationen", StatusTypes.OK);
                     }
                 }
                 catch (Exception ex)

@@ -34,14 +34,17 @@ namespace Addon.Administration
                 SetStatus("Inläsning av grunddata", StatusTypes.Information);
                 MessageBoxButtons buttons = MessageBoxButtons.OKCancel;
                 string whatDataMessage = AdminGuiFactory.DataCollectionApprovalMessage.Replace(@"\n", "\n");
-                if (MessageBox.Show(
-                    new Form { TopMost = true },
-                    whatDataMessage,
-                    GlobalState.Instance.ProductTitle,
-                    buttons,
-                    MessageBoxIcon.Exclamation,
-                    MessageBoxDefaultButton.Button1,
-                    MessageBoxTopMost) == DialogResult.Cancel)
+                DialogResult approval;
+                using (Form owner = new Form { TopMost = true })
+                    approval = MessageBox.Show(
+                        owner,
+                        whatDataMessage,
+                        GlobalState.Instance.ProductTitle,
+                        buttons,
+                        MessageBoxIcon.Exclamation,
+                        MessageBoxDefaultButton.Button1,
+                        MessageBoxTopMost);
+                if (approval == DialogResult.Cancel)
                 {
                     TeldaLin.Assist.Core.Logger.LogInfo("Data collection not approved by user. Support file creation aborted.", Array.Empty<object>());
                     SetStatus("Inläsning av grunddata", StatusTypes.Error);
@@ -305,8 +308,8 @@ namespace Addon.Administration
         {
             try
             {
-                RegistryKey temp = Registry.CurrentUser.OpenSubKey(subKeyName);
-                AddKeyRecursive(temp);
+                using (RegistryKey temp = Registry.CurrentUser.OpenSubKey(subKeyName))
+                    AddKeyRecursive(temp);
 
             }
             catch (Exception ex)
@@ -323,7 +326,8 @@ namespace Addon.Administration
             {
                 try
                 {
-                    this.AddKeyRecursive(key.OpenSubKey(subKeyNames[i]));
+                    using (RegistryKey subKey = key.OpenSubKey(subKeyNames[i]))
+                        this.AddKeyRecursive(subKey);
                 }
                 catch (Exception ex)
                 {

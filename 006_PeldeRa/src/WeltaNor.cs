@@ -298,7 +298,7 @@ public class WeltaNor
                 }
             }
         }
-        using (SqlCommand command = new SqlCommand("SELECT QUOTENAME(S.[NAME]) + '.' + QUOTENAME(TR.[NAME]) FROM sys.sysobjects AS TR LEFT JOIN sys.tables AS T ON TR.parent_obj = T.object_id LEFT JOIN sys.schemas AS S ON T.schema_id = S.schema_id WHERE TR.[TYPE] IN ('TR', 'TA');", conn))
+        using (SqlCommand command = new SqlCommand("SELECT QUOTENAME(S.[NAME]) + '.' + QUOTENAME(TR.[NAME]) FROM sys.sysobjects AS TR LEFT JOIN sys.objects AS T ON TR.parent_obj = T.object_id LEFT JOIN sys.schemas AS S ON T.schema_id = S.schema_id WHERE TR.[TYPE] IN ('TR', 'TA');", conn))
         {
             using (SqlDataReader dr = command.ExecuteReader())
             {
@@ -638,8 +638,10 @@ public class WeltaNor
                     }
                 }
             }
-            catch { }
-            SqlContext.Pipe.SendResultsEnd();
+            finally
+            {
+                SqlContext.Pipe.SendResultsEnd();
+            }
         }
     }
 

@@ -277,7 +277,7 @@ namespace CalteLor
         {
             XElement xmlParameters = GetParametersNode(xmlParams, out string connectInfo, out bool localServer);
             XElement xmlParamNode = GetParamNode(xmlParameters, "RemoveCompany");
-            string sqlInstance = GetBurauServerName(xmlParameters);
+            string sqlInstance = GetBurauSQLInstance(xmlParameters);
             string appDataPath = GetApplicationDataDirectory(xmlParameters);
             if (xmlParamNode == null)
             {

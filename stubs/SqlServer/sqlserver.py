@@ -16,7 +16,8 @@ FIXED_ROLES = ['public', 'db_owner', 'db_accessadmin', 'db_securityadmin', 'db_d
                'db_backupoperator', 'db_datareader', 'db_datawriter', 'db_denydatareader', 'db_denydatawriter']
 SERVER_ROLES = ['sysadmin', 'securityadmin', 'serveradmin', 'setupadmin', 'processadmin', 'diskadmin',
                 'dbcreator', 'bulkadmin']
-PERMISSION_CODES = {'ALTER': 'AL', 'ALTER ANY ASSEMBLY': 'ALAS', 'ALTER ANY DATABASE DDL TRIGGER': 'ALTG',
+PERMISSION_CODES = {'ALTER': 'AL', 'ALTER ANY ASSEMBLY': 'ALAS', 'ALTER ANY CERTIFICATE': 'ALCF',
+                    'ALTER ANY DATASPACE': 'ALDS', 'ALTER ANY DATABASE DDL TRIGGER': 'ALTG',
                     'ALTER ANY ROLE': 'ALRL', 'ALTER ANY USER': 'ALUS', 'CONNECT': 'CO', 'CONTROL': 'CL',
                     'CREATE FUNCTION': 'CRFN', 'CREATE PROCEDURE': 'CRPR', 'CREATE TABLE': 'CRTB',
                     'CREATE VIEW': 'CRVW', 'DELETE': 'DL', 'EXECUTE': 'EX', 'INSERT': 'IN', 'REFERENCES': 'RF',

@@ -53,13 +53,13 @@ namespace TeldaLin.Assist.Core.SupportFile
                         settings.AuthenticationLevel = ComAuthentication.Default;
                         break;
                     case 1:
-                        settings.AuthenticationLevel = ComAuthentication.Call;
+                        settings.AuthenticationLevel = ComAuthentication.None;
                         break;
                     case 2:
                         settings.AuthenticationLevel = ComAuthentication.Connect;
                         break;
                     case 3:
-                        settings.AuthenticationLevel = ComAuthentication.None;
+                        settings.AuthenticationLevel = ComAuthentication.Call;
                         break;
                     case 4:
                         settings.AuthenticationLevel = ComAuthentication.Packet;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Win32;
+using System.Security;
 
 namespace TeldaLin.Assist.Core.SupportFile
 {
@@ -126,11 +127,17 @@ namespace TeldaLin.Assist.Core.SupportFile
             string[] subKeyNames = keyToExport.GetSubKeyNames();
             foreach (string subKeyName in subKeyNames)
             {
-                // A subkey that cannot be opened yields null, and the recursive call then fails on
-                // its Name.
-                using (RegistryKey subKey = keyToExport.OpenSubKey(subKeyName))
+                // A subkey that is gone or may not be read is left out, and the export goes on.
+                try
                 {
-                    AddKey(subKey);
+                    using (RegistryKey subKey = keyToExport.OpenSubKey(subKeyName))
+                    {
+                        if (subKey != null)
+                            AddKey(subKey);
+                    }
+                }
+                catch (SecurityException)
+                {
                 }
             }
         }

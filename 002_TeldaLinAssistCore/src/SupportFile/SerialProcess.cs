@@ -121,34 +121,35 @@ namespace TeldaLin.Assist.Core.SupportFile
 
                     //here we extract the executable path and version information of the process
                   
-                    ManagementObjectSearcher searcher = new ManagementObjectSearcher(
-                        string.Format("SELECT ExecutablePath, Name FROM Win32_Process WHERE ProcessId LIKE {0}", p.Id));
+                    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(
+                        string.Format("SELECT ExecutablePath, Name FROM Win32_Process WHERE ProcessId LIKE {0}", p.Id)))
 
                     // The WMI query filters by this process ID, so normally one object comes back.
-                    ManagementObjectCollection collection = searcher.Get();
-
-                    foreach (ManagementObject obj in collection)
+                    using (ManagementObjectCollection collection = searcher.Get())
                     {
-                        // Failures reading a path or version are ignored, leaving those fields
-                        // partly filled.
-                        try
+                        foreach (ManagementObject obj in collection)
                         {
-                            sProcess.FileName = Convert.ToString(obj["ExecutablePath"]);
-                            sProcess.ModuleName = Convert.ToString(obj["Name"]);
-                            FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(sProcess.FileName);
-
-                            sProcess.ProductVersion = versionInfo.FileVersion;
-                            sProcess.Company = versionInfo.CompanyName;
-
-                            // With more than one match, the loop stops after the first one that is
-                            // read fully.
-                            if (collection.Count > 1)
+                            // Failures reading a path or version are ignored, leaving those fields
+                            // partly filled.
+                            try
                             {
-                                break;
+                                sProcess.FileName = Convert.ToString(obj["ExecutablePath"]);
+                                sProcess.ModuleName = Convert.ToString(obj["Name"]);
+                                FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(sProcess.FileName);
+
+                                sProcess.ProductVersion = versionInfo.FileVersion;
+                                sProcess.Company = versionInfo.CompanyName;
+
+                                // With more than one match, the loop stops after the first one that is
+                                // read fully.
+                                if (collection.Count > 1)
+                                {
+                                    break;
+                                }
                             }
-                        }
-                        catch
-                        {
+                            catch
+                            {
+                            }
                         }
                     }
                     // The process is added even when the WMI lookup returned nothing.

@@ -135,6 +135,10 @@ namespace PeldeRa
 						return "ALTER ANY APPLICATION ROLE";
 					case Type.ALTER_ANY_ASSEMBLY:
 						return "ALTER ANY ASSEMBLY";
+					case Type.ALTER_ANY_CERTIFIKATE:
+						return "ALTER ANY CERTIFICATE";
+					case Type.ALTER_ANY_DATASPACE:
+						return "ALTER ANY DATASPACE";
 					case Type.ALTER_ANY_DATABASE_EVENT_NOTIFICATION:
 						return "ALTER ANY DATABASE EVENT NOTIFICATION";
 					case Type.ALTER_ANY_FULLTEXT_CATALOG:
@@ -327,6 +331,10 @@ namespace PeldeRa
 					return Type.ALTER_ANY_APPLICATION_ROLE;
 				case "ALAS":
 					return Type.ALTER_ANY_ASSEMBLY;
+				case "ALCF":
+					return Type.ALTER_ANY_CERTIFIKATE;
+				case "ALDS":
+					return Type.ALTER_ANY_DATASPACE;
 				case "ALED":
 					return Type.ALTER_ANY_DATABASE_EVENT_NOTIFICATION;
 				case "ALFT":
@@ -485,8 +493,8 @@ namespace PeldeRa
 		// Revoke permission (and do not grant grant option any longer)
 		public void Revoke(SqlConnection conn, string principalName)
 		{
-			// Builds the same statement as Save, except that the verb is REVOKE. The target, the
-			// principal and any WITH GRANT OPTION suffix are unchanged.
+			// Builds the same statement as Save, except that the verb is REVOKE and no WITH GRANT
+			// OPTION suffix is added. The target and the principal are unchanged.
 			using (SqlCommand cmd = new SqlCommand(SQLCmdText(principalName, true), conn))
 			{
 				cmd.ExecuteNonQuery();
@@ -531,9 +539,9 @@ namespace PeldeRa
 			// With an empty schema no ON clause is added, so the permission is database-level, as
 			// in "GRANT CONNECT TO [app];".
 			q += "TO [" + QuoteName(principalName) + "]";
-			// Only WITH_GRANT adds this suffix. Because the test is on the stored state, it is
-			// added in Revoke as well.
-			if (this.m_State == State.WITH_GRANT)
+			// Only WITH_GRANT adds this suffix, and only when granting; REVOKE takes no such
+			// clause.
+			if (this.m_State == State.WITH_GRANT && !revoke)
 			{ // does not apply to DENY
 				q += " WITH GRANT OPTION";
 			}
