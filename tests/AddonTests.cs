@@ -165,12 +165,12 @@ namespace Tests
             try
             {
                 var data = setup.Folder("sql/Data");
-                var old = setup.Folder("olddata");
+                var old = setup.Folder("olddata").TrimEnd('/');
                 var names = new[] { "a.mdf", "a_log.ldf", "b.mdf", "b_log.ldf", "c.mdf" };
                 foreach (var name in names.Concat(new[] { "model.mdf" }))
                     File.WriteAllText(Path.Combine(old, name), name);
                 using (var key = SystemUtility.GetLocalMachineSoftwareKey32().CreateSubKey("RenvaFen"))
-                    key.SetValue("DatabaseFilesOrgPath", old.TrimEnd('/'));
+                    key.SetValue("DatabaseFilesOrgPath", old);
                 File.WriteAllText(Path.Combine(old, "z.mdf"), "z");
                 // One file is locked and cannot be copied: the files stay where they are.
                 using (new FileStream(Path.Combine(old, "z.mdf"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
@@ -182,7 +182,7 @@ namespace Tests
                 // earlier backup folder leaves the old folder in place.
                 File.Delete(Path.Combine(old, "z.mdf"));
                 File.WriteAllText(Path.Combine(old, "mymodel.mdf"), "m");
-                Directory.CreateDirectory(old.TrimEnd('/') + "_Backup");
+                Directory.CreateDirectory(old + "_Backup");
                 Assert.Empty(setup.Run("PreInstallTask"));
                 Assert.Equal(names.Concat(new[] { "mymodel.mdf" }), Directory.GetFiles(data).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
                 Assert.Equal(data, MiscUtilities.GetDatabaseFilesTargetPath() + "/");

@@ -229,11 +229,12 @@ namespace Tests
                 }
                 settings = DcomSettingsFactory.GetApplicationSettings(appId);
                 Assert.Equal(ComAuthentication.Invalid, settings.AuthenticationLevel);
+                Assert.Equal(ComIdentityLaunchType.ThisUser, settings.LaunchType);
+                Assert.Equal(@"DOMAIN\svc", settings.UserName);
+
                 using (var key = Registry.ClassesRoot.CreateSubKey(@"AppId\{" + appId + "}"))
                     key.SetValue("AuthenticationLevel", 1);
                 Assert.Equal(ComAuthentication.None, DcomSettingsFactory.GetApplicationSettings(appId).AuthenticationLevel);
-                Assert.Equal(ComIdentityLaunchType.ThisUser, settings.LaunchType);
-                Assert.Equal(@"DOMAIN\svc", settings.UserName);
             }
             finally
             {

@@ -124,20 +124,21 @@ namespace Tests
         {
             Issues(IssueSeverity.Warning, IssueSeverity.Error);
             GlobalState.Instance.SelectedTaskType = TaskType.Repair;
-            var before = Directory.GetDirectories(Path.GetTempPath(), "va*");
             var results = new ConfigurationResults();
-            results.UpdateTextBox();
-            var folder = Directory.GetDirectories(Path.GetTempPath(), "va*").Except(before).Single();
-            var html = File.ReadAllText(Path.Combine(folder, "simplereport.html"));
+            Func<string> show = () =>
+            {
+                var before = Directory.GetDirectories(Path.GetTempPath(), "va*");
+                results.UpdateTextBox();
+                var folder = Directory.GetDirectories(Path.GetTempPath(), "va*").Except(before).Single();
+                return File.ReadAllText(Path.Combine(folder, "simplereport.html"));
+            };
+            var html = show();
             int error = html.IndexOf("Titel Error"), warning = html.IndexOf("Titel Warning");
             Assert.True(error >= 0 && error < warning);
             Assert.Contains("ADM-114-", html);
 
             // Shown again, as after going back to the summary, the page lists each issue once.
-            before = Directory.GetDirectories(Path.GetTempPath(), "va*");
-            results.UpdateTextBox();
-            folder = Directory.GetDirectories(Path.GetTempPath(), "va*").Except(before).Single();
-            html = File.ReadAllText(Path.Combine(folder, "simplereport.html"));
+            html = show();
             Assert.Equal(error, html.IndexOf("Titel Error"));
             Assert.Equal(-1, html.IndexOf("Titel Error", error + 1));
 
