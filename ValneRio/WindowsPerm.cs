@@ -191,7 +191,7 @@ namespace ValneRio
             {
                 // Throws when the machine is not joined to a domain, which is reported as false;
                 // other exceptions propagate to the caller.
-                var mydomain = Domain.GetComputerDomain();
+                Domain.GetComputerDomain();
                 return true;
             }
             catch (ActiveDirectoryObjectNotFoundException)
