@@ -201,7 +201,7 @@ namespace TeldaLin.Assist.Core.SupportFile
                 }
                 catch (Exception ex)
                 {
-                    Logger.LogWarning("AddFile failed. File name: {0}. Exception: {1}.", fi.Name.ToString(), ex.ToString());
+                    Logger.LogWarning("AddFile failed. File name: {0}. Exception: {1}.", fi.Name, ex.ToString());
                 }
                 finally
                 {
@@ -233,7 +233,7 @@ namespace TeldaLin.Assist.Core.SupportFile
                     }
                     catch (Exception ex)
                     {
-                        Logger.LogWarning("Retreiving file version failed for file: {0}. Exception: {1}.", fi.Name.ToString(), ex.ToString());
+                        Logger.LogWarning("Retreiving file version failed for file: {0}. Exception: {1}.", fi.Name, ex.ToString());
                     }
                     
                     try
