@@ -18,18 +18,15 @@ namespace SQLInst
             // order is adm, fkt, for, so the first match wins.
             foreach (string lPath in lPaths)
             {
-                if (
-                    File.Exists (Path.Combine(lPath, "spcsadm.exe")) == true )
+                if (File.Exists(Path.Combine(lPath, "spcsadm.exe")))
                 {
                     return "SPCSADM_COMMON";
                 }
-                if (
-                    File.Exists (Path.Combine(lPath, "spcsfkt.exe")) == true )
+                if (File.Exists(Path.Combine(lPath, "spcsfkt.exe")))
                 {
                     return "SPCSFKT_COMMON";
                 }
-                if (
-                    File.Exists (Path.Combine(lPath, "spcsfor.exe")) == true )
+                if (File.Exists(Path.Combine(lPath, "spcsfor.exe")))
                 {
                     return "SPCSFOR_COMMON";
                 }
@@ -79,14 +76,14 @@ namespace SQLInst
             lWindowsPerm.SetupDefaultGroup(out lGroup);
             // Only the first argument is checked for the repair switch, so "/r" in any later
             // position is taken as an instance or database name.
-            bool lRepairFlag = (lArg1 == "/repair" || lArg1 == "/r" ? true : false);
-            int lOffset = (lRepairFlag == true ? 1 : 0);
+            bool lRepairFlag = lArg1 == "/repair" || lArg1 == "/r";
+            int lOffset = lRepairFlag ? 1 : 0;
             DbInstall lInstall = new DbInstall();
             // A given instance is used as typed, only its prefix is checked below.
             string lInstance = args.Length >= lOffset + 1 ? args[lOffset] : @"(local)\GALBEMEX";
             // A second argument after the instance overrides detection; with no instance argument
             // there can be no commondb argument either, since position decides meaning.
-            string lCommonDbName = args.Length >= lOffset + 1 + 1 ? args[lOffset + 1] : GetCommonDBName();
+            string lCommonDbName = args.Length >= lOffset + 2 ? args[lOffset + 1] : GetCommonDBName();
             // The prefix check ignores case, so "(LOCAL)\X" passes; any other server name stops
             // the run before any database work.
             if (!lInstance.ToLower().StartsWith(@"(local)\"))
@@ -95,7 +92,7 @@ namespace SQLInst
                 Console.WriteLine("Run SQLInst.exe /help for instructions.");
                 return;
             }
-            if (lRepairFlag == true)
+            if (lRepairFlag)
                 lInstall.ConnectRepairAllDB(lInstance, lCommonDbName);
             else
                 lInstall.ConnectInstall(lInstance, lCommonDbName, lGroup);
