@@ -64,8 +64,8 @@ namespace CalteLor
                 XElement xmlCustomerInfoNode = xmlParameters.Element("CustomerInfo");
                 if (xmlCustomerInfoNode != null)
                 {
-                    XElement xmlCtonnectInfoNode = xmlCustomerInfoNode.Element("ConnectInfo");
-                    if (xmlCtonnectInfoNode != null) { connectInfo = xmlCtonnectInfoNode.Value; }
+                    XElement xmlConnectInfoNode = xmlCustomerInfoNode.Element("ConnectInfo");
+                    if (xmlConnectInfoNode != null) { connectInfo = xmlConnectInfoNode.Value; }
                 }
             }
             catch
@@ -93,7 +93,7 @@ namespace CalteLor
             return xmlParam;
         }
         //-----------------------------------------------------------------------------------------
-        private static string GetBurauServerName(XElement xmlParamsNode)
+        private static string GetBureauServerName(XElement xmlParamsNode)
         {
             string serverName = "";
             try
@@ -104,7 +104,7 @@ namespace CalteLor
             return serverName;
         }
         //-----------------------------------------------------------------------------------------
-        private static string GetBurauSQLInstance(XElement xmlParamsNode)
+        private static string GetBureauSQLInstance(XElement xmlParamsNode)
         {
             string sqlInstance = "";
             try
@@ -253,8 +253,8 @@ namespace CalteLor
                 qmBureauGuid,
                 appDataPath,
                 customerParams,
-                GetBurauServerName(xmlParameters),
-                GetBurauSQLInstance(xmlParameters),
+                GetBureauServerName(xmlParameters),
+                GetBureauSQLInstance(xmlParameters),
                 currentFiscYearStart,
                 currentFiscYearEnd,
                 prevFiscYearStart,
@@ -277,7 +277,7 @@ namespace CalteLor
         {
             XElement xmlParameters = GetParametersNode(xmlParams, out string connectInfo, out bool localServer);
             XElement xmlParamNode = GetParamNode(xmlParameters, "RemoveCompany");
-            string sqlInstance = GetBurauSQLInstance(xmlParameters);
+            string sqlInstance = GetBureauSQLInstance(xmlParameters);
             string appDataPath = GetApplicationDataDirectory(xmlParameters);
             if (xmlParamNode == null)
             {
@@ -349,7 +349,7 @@ namespace CalteLor
             XElement xmlParamNode = GetParamNode(xmlParameters, "RestoreCompanyBackup");
             XElement xmlCustomerInfo = GetParamNode(xmlParameters, "CustomerInfo");
             XElement xmlBureau = GetParamNode(xmlParameters, "Bureau");
-            string sqlInstance = GetBurauSQLInstance(xmlParameters);
+            string sqlInstance = GetBureauSQLInstance(xmlParameters);
             string appDataPath = GetApplicationDataDirectory(xmlParameters);
             if (xmlParamNode == null)
             {
@@ -389,14 +389,14 @@ namespace CalteLor
                 true,
                 localServer ? 2 : 1
                 );
-            return GetResultXml(connectInfo, ret == 1 ? ConnectInfoOpEnum.Save : ConnectInfoOpEnum.Ignore, (ReturnStatusEnum)ret, dialogResult, message, null);
+            return GetResultXml(connectInfo, ret == (int)ReturnStatusEnum.Ok ? ConnectInfoOpEnum.Save : ConnectInfoOpEnum.Ignore, (ReturnStatusEnum)ret, dialogResult, message, null);
         }
         //-----------------------------------------------------------------------------------------
         public static string IsCompanyInUse(string xmlParams)
         {
             XElement xmlParameters = GetParametersNode(xmlParams, out string connectInfo, out bool localServer);
             string appDataPath = GetApplicationDataDirectory(xmlParameters);
-            string sqlInstance = GetBurauSQLInstance(xmlParameters);
+            string sqlInstance = GetBureauSQLInstance(xmlParameters);
             XElement xmlIsCompanyInUse;
             bool inUse = false;
             int ret = BRANELIAAdm_Bureau.AdminDriver.IsCompanyInUse(out string dialogResult, out string message, out inUse, connectInfo, appDataPath, sqlInstance, localServer ? 2 : 1);
@@ -434,7 +434,7 @@ namespace CalteLor
             XElement xmlParamNode   = GetParamNode(xmlParameters, "FileToApplicationData");
             XElement xmlCustomerInfo= GetParamNode(xmlParameters, "CustomerInfo");
             XElement xmlBureau      = GetParamNode(xmlParameters, "Bureau");
-            string sqlInstance      = GetBurauSQLInstance(xmlParameters);
+            string sqlInstance      = GetBureauSQLInstance(xmlParameters);
             string appDataPath      = GetApplicationDataDirectory(xmlParameters);
             if (xmlParamNode == null)
             {
@@ -464,7 +464,7 @@ namespace CalteLor
             {
                 return GetResultXml(connectInfo, ConnectInfoOpEnum.Ignore, ReturnStatusEnum.ParameterError, "", null);
             }
-            int ret = 1;
+            int ret = (int)ReturnStatusEnum.Ok;
             string dialogResult = "";
             string message = "";
             ConnectInfoOpEnum op = ConnectInfoOpEnum.Ignore;
@@ -527,7 +527,7 @@ namespace CalteLor
             destinationConnectInfo = "";
             ConnectInfoOpEnum op = ConnectInfoOpEnum.Ignore;
             bool showDialog = false;
-            string serverInstance = GetBurauSQLInstance(xmlParameters);
+            string serverInstance = GetBureauSQLInstance(xmlParameters);
             string databaseName = burauDbName;
             if (operation == CheckInOutOperation.CheckOut)
             {
@@ -554,7 +554,7 @@ namespace CalteLor
                 serverAppDir,
                 serverInstance
                 );
-            if (ret != 1) { return GetResultXml(connectInfo, ConnectInfoOpEnum.Ignore, (ReturnStatusEnum)ret, message, dialogResult, null); }
+            if (ret != (int)ReturnStatusEnum.Ok) { return GetResultXml(connectInfo, ConnectInfoOpEnum.Ignore, (ReturnStatusEnum)ret, message, dialogResult, null); }
             if (showDialog)
             {
                 op = ConnectInfoOpEnum.Save;
@@ -655,7 +655,7 @@ namespace CalteLor
 
         #region Private result functions
         //-----------------------------------------------------------------------------------------
-        private static string GetNotImplemetedResultXml(string connectInfo)
+        private static string GetNotImplementedResultXml(string connectInfo)
         {
             return GetResultXml(connectInfo, ConnectInfoOpEnum.Ignore, ReturnStatusEnum.NotImplemented, "", null);
         }
