@@ -66,16 +66,16 @@ namespace Addon.Administration
                     case TaskType.Repair:
                         text = "Förändra <product>";
                         break;
-                    case TaskType.PrepareUninstall:
+                    case TaskType.PreUninstall:
                         text = "Förbered avinstallation av <product>";
                         break;
-                    case TaskType.PrepareInstall:
+                    case TaskType.PreInstall:
                         text = "Förbered installation av <product>";
                         break;
                     case TaskType.Upgrade:
                         text = "Reparera <product>";
                         break;
-                    case TaskType.CreateSupportFile:
+                    case TaskType.Support:
                         text = "Skapa supportfil för <product>";
                         break;
                     case TaskType.Unknown:
@@ -84,19 +84,19 @@ namespace Addon.Administration
                     case TaskType.Uninstall:
                         text = "Avinstallera <product>";
                         break;
-                    case TaskType.InitialSystemCheck:
+                    case TaskType.SysPreControl:
                         text = "Initial systemkontroll";
                         break;
-                    case TaskType.RestorePermission:
+                    case TaskType.SetFactoryDefault:
                         text = "Återställ behörighet";
                         break;
-                    case TaskType.RepairDatabases:
+                    case TaskType.RepairDatabase:
                         text = "Reparera databaser";
                         break;
-                    case TaskType.PasswordRestore:
+                    case TaskType.RestoreDatabasePwd:
                         text = "Återställ lösenord på databas";
                         break;
-                    case TaskType.PerformSqlBackupDelete:
+                    case TaskType.SQLBackupDelete:
                         text = AdminGuiFactory.TaskNameSqlBackupDelete;
                         break;
                     default:

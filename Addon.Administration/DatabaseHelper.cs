@@ -189,7 +189,7 @@ namespace Addon.Administration
 
 		public static StatusTypes ConfigureDatabaseInstance()
 		{
-			StatusTypes status = StatusTypes.InProgress;
+			StatusTypes status = StatusTypes.Running;
 
 			Logger.LogInfo("ConfigureInstance: Starting");
 
@@ -197,7 +197,7 @@ namespace Addon.Administration
 			if (!MiscUtilities.VerifySqlService(GetInstanceName()))
 			{
 				Logger.LogError("Error: Galbemex database instance missing or could not be started.");
-				return StatusTypes.Failure;
+				return StatusTypes.Failed;
 			}
 
 			///////////////////////////////////////////////////////////////////////////////
@@ -232,7 +232,7 @@ namespace Addon.Administration
 						GlobalState.Instance.Results.Issues.Add(
 							CommonIssueFactory.CreateIssue(CommonIssueType.UnknownError, 1));
 
-						return StatusTypes.Failure;
+						return StatusTypes.Failed;
 					}
 				}
 			}
@@ -303,11 +303,11 @@ namespace Addon.Administration
 			}
 
 			///////////////////////////////////////////////////////////////////////////////
-			// Everything went OK, return the status as InProgress (i.e., success)
+			// Everything went OK: a status still Running becomes Completed
 			///////////////////////////////////////////////////////////////////////////////
-			if (status == StatusTypes.InProgress)
+			if (status == StatusTypes.Running)
 			{
-				status = StatusTypes.Success;
+				status = StatusTypes.Completed;
 			}
 
 			return status;

@@ -81,11 +81,11 @@ namespace Addon.Administration
 
             CommonTaskFunctions.DeleteConfigurationInProgress();
 
-            task.SetStatus("Konfigurerar grundinställningar", StatusTypes.Started); // Configure basic settings
-            task.SetStatus("Konfigurerar databasen", StatusTypes.Started); // Configure database
-            task.SetStatus("Konfigurerar nätverket", StatusTypes.Started); // Configure network
-            task.SetStatus("Konfigurerar filåtkomst", StatusTypes.Started); // Configure file access share
-            task.SetStatus("Kontrollerar installationen", StatusTypes.Started); // Check installation
+            task.SetStatus("Konfigurerar grundinställningar", StatusTypes.Pending); // Configure basic settings
+            task.SetStatus("Konfigurerar databasen", StatusTypes.Pending); // Configure database
+            task.SetStatus("Konfigurerar nätverket", StatusTypes.Pending); // Configure network
+            task.SetStatus("Konfigurerar filåtkomst", StatusTypes.Pending); // Configure file access share
+            task.SetStatus("Kontrollerar installationen", StatusTypes.Pending); // Check installation
 
             /* *************************************************************
              * Configure basic settings
@@ -95,7 +95,7 @@ namespace Addon.Administration
             CommonTaskFunctions.DelShareExistsFromReg();
             CommonTaskFunctions.SetInstalledTypeInRegistry(installType);
             CommonTaskFunctions.AllowPublicSSO(installType);
-            task.SetStatus("Konfigurerar grundinställningar", StatusTypes.Stopped); // Configure basic settings
+            task.SetStatus("Konfigurerar grundinställningar", StatusTypes.Completed); // Configure basic settings
 
             /* *************************************************************
              * Configure database
@@ -133,7 +133,7 @@ namespace Addon.Administration
                     StatusTypes setupDbStatus = DatabaseHelper.ConfigureDatabaseInstance();
                     Logger.Log(string.Format("Konfigurerar databasen avslutades med status: {0}", setupDbStatus.ToString()));
                     task.SetStatus("Konfigurerar databasen", setupDbStatus);
-                    if (setupDbStatus == StatusTypes.Stopped)
+                    if (setupDbStatus == StatusTypes.Completed)
                     {
                         string databaseFilesTargetPath = MiscUtilities.GetDatabaseFilesTargetPath();
                         Logger.LogInfo(string.Format("Regsitry value DatabaseTargetPath: {0}", databaseFilesTargetPath));
@@ -175,7 +175,7 @@ namespace Addon.Administration
             if (!CommonTaskFunctions.GetXSqlFromReg && installType == InstalledType.Server)
             {
                 MiscUtilities.ConfigureFirewall();
-                task.SetStatus("Konfigurerar nätverket", StatusTypes.Stopped); // Configure network
+                task.SetStatus("Konfigurerar nätverket", StatusTypes.Completed); // Configure network
             }
             else
             {
@@ -193,7 +193,7 @@ namespace Addon.Administration
             {
                 if (installType == InstalledType.Standard || installType == InstalledType.Server)
                 {
-                    if (!CommonTaskFunctions.SetPermissonsForBraneliaUsers(CommonTaskFunctions.GetCommonAppPathFromReg, "BraneliaUsers"))
+                    if (!CommonTaskFunctions.SetPermissionsForBraneliaUsers(CommonTaskFunctions.GetCommonAppPathFromReg, "BraneliaUsers"))
                     {
                         Logger.LogError("ConfigureAppDataShare: SetPermissionsForBraneliaUsers failed.");
                         GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.FailedShareError, 0));
@@ -206,14 +206,14 @@ namespace Addon.Administration
             if (installType == InstalledType.Client)
             {
                 string guidBuildinFolder = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)).ToString();
-                if (!CommonTaskFunctions.SetPermissonsForBraneliaUsers(CommonTaskFunctions.GetAdmIniPathFromReg, guidBuildinFolder))
+                if (!CommonTaskFunctions.SetPermissionsForBraneliaUsers(CommonTaskFunctions.GetAdmIniPathFromReg, guidBuildinFolder))
                 {
                     Logger.LogError("ConfigureAppDataShare: SetPermissionsForBraneliaUsers failed.");
                     GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.FailedShareError, 0));
                 }
             }
 
-            task.SetStatus("Konfigurerar filåtkomst", StatusTypes.Stopped); // Configure file access share
+            task.SetStatus("Konfigurerar filåtkomst", StatusTypes.Completed); // Configure file access share
 
             /* *************************************************************
              * Check installation
@@ -235,7 +235,7 @@ namespace Addon.Administration
             }
 
             task.RegisterSmi();
-            task.SetStatus("Kontrollerar installationen", StatusTypes.Stopped); // Check installation
+            task.SetStatus("Kontrollerar installationen", StatusTypes.Completed); // Check installation
         }
 
         public override void Perform(Logger logger, GlobalState globalState)

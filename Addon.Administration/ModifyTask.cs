@@ -23,8 +23,8 @@ namespace Addon.Administration
 
             CommonTaskFunctions.DeleteConfigurationInProgress();
 
-            SetStatus("Ändrar installationen", StatusTypes.Started);
-            SetStatus("Kontrollerar installationen", StatusTypes.Started);
+            SetStatus("Ändrar installationen", StatusTypes.Pending);
+            SetStatus("Kontrollerar installationen", StatusTypes.Pending);
 
             /* *************************************************************
              * Modify installation
@@ -150,7 +150,7 @@ namespace Addon.Administration
                 }
             }
 
-            SetStatus("Ändrar installationen", StatusTypes.Stopped);
+            SetStatus("Ändrar installationen", StatusTypes.Completed);
 
             /* *************************************************************
              * Check installation
@@ -160,7 +160,7 @@ namespace Addon.Administration
 
             CommonPerformChecks();
 
-            SetStatus("Kontrollerar installationen", StatusTypes.Stopped);
+            SetStatus("Kontrollerar installationen", StatusTypes.Completed);
         }
     }
 }

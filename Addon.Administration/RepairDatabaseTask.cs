@@ -54,16 +54,16 @@ namespace Addon.Administration
 		{
 			try
 			{
-				SetStatus("Reparerar databaser", StatusTypes.NotStarted);
-				SetStatus("Reparerar databaser", StatusTypes.InProgress);
+				SetStatus("Reparerar databaser", StatusTypes.Pending);
+				SetStatus("Reparerar databaser", StatusTypes.Running);
 				// make all installation stuff
 				PerformInstall(this);
-				SetStatus("Reparerar databaser", StatusTypes.Success);
+				SetStatus("Reparerar databaser", StatusTypes.Completed);
 			}
 			catch (Exception ex)
 			{
 				Logger.LogError("Exception during install: {0}", ex.ToString());
-				SetStatus("Reparerar databaser", StatusTypes.Failure);
+				SetStatus("Reparerar databaser", StatusTypes.Failed);
 				GlobalState.Instance.Results.Issues.Add(
 					AdminIssueFactory.CreateIssue(
 						AdminIssueFactory.AdminIssueType.UnexplainedError,

@@ -33,7 +33,7 @@ namespace Addon.Administration
                     InstalledType installType = CommonTaskFunctions.GetInstalledType();
                     if (installType == InstalledType.Standard || installType == InstalledType.Server)
                     {
-                        if (!CommonTaskFunctions.SetPermissonsForBraneliaUsers(CommonTaskFunctions.GetCommonAppPathFromReg, "BraneliaUsers"))
+                        if (!CommonTaskFunctions.SetPermissionsForBraneliaUsers(CommonTaskFunctions.GetCommonAppPathFromReg, "BraneliaUsers"))
                         {
                             Logger.LogError("ConfigureAppDataShare: SetPermissionsForBraneliaUsers failed.");
                             GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.FailedShareError, 0));

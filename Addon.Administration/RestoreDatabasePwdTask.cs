@@ -23,7 +23,7 @@ namespace Addon.Administration
                     return;
                 }
 
-                SetStatus("Ändrar installationen", StatusTypes.Started);
+                SetStatus("Ändrar installationen", StatusTypes.Pending);
                 SetStatus("Ändrar installationen", StatusTypes.Running);
 
                 string dummy = "";
@@ -45,7 +45,7 @@ namespace Addon.Administration
                     }
                 }
 
-                SetStatus("Ändrar installationen", StatusTypes.Stopped);
+                SetStatus("Ändrar installationen", StatusTypes.Completed);
             }
             catch (Exception ex)
             {

@@ -14,9 +14,9 @@ namespace Addon.Administration
             {
                 try
                 {
-                    SetStatus(AdminGuiFactory.SectionSqlBackupDelete, StatusTypes.Information);
+                    SetStatus(AdminGuiFactory.SectionSqlBackupDelete, StatusTypes.Running);
                     SqlServerUtility.SqlBackupDelete(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Galbemex database backup", true);
-                    SetStatus(AdminGuiFactory.SectionSqlBackupDelete, StatusTypes.OK);
+                    SetStatus(AdminGuiFactory.SectionSqlBackupDelete, StatusTypes.Completed);
                 }
                 catch (Exception ex2)
                 {

@@ -21,8 +21,8 @@ namespace Addon.Administration
                 {
                     if (!StandAlone)
                     {
-                        SetStatus("Ändrar installationen", StatusTypes.InProgress);
-                        SetStatus("Ändrar installationen", StatusTypes.Information);
+                        SetStatus("Ändrar installationen", StatusTypes.Running);
+                        SetStatus("Ändrar installationen", StatusTypes.Running);
                         bool failed = false;
                         string emptyPath = "";
                         string dataPath = "";
@@ -44,17 +44,17 @@ namespace Addon.Administration
                             }
                             Directory.SetAccessControl(dataPath, directorySecurity);
 
-                            if (!CommonTaskFunctions.SetPermissonsForBraneliaUsers(dataPath, "BraneliaUsers"))
+                            if (!CommonTaskFunctions.SetPermissionsForBraneliaUsers(dataPath, "BraneliaUsers"))
                             {
                                 GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.RestoreFailedAccesPermissionError, 0));
-                                SetStatus("Ändrar installationen", StatusTypes.Error);
+                                SetStatus("Ändrar installationen", StatusTypes.Failed);
                                 return;
                             }
                         }
                         else
                         {
                             GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.RestoreFailedDirNotExistError, 0));
-                            SetStatus("Ändrar installationen", StatusTypes.Error);
+                            SetStatus("Ändrar installationen", StatusTypes.Failed);
                             failed = true;
                             Logger.LogInfo("RestoreFaliledDirNotExistError path: {0}", new object[]
                             {
@@ -81,13 +81,13 @@ namespace Addon.Administration
                                 if (!CommonTaskFunctions.CreateShareForUserGroup("BraneliaUsers", name, "Share created by Galbemex BRANELIA", dataPath, true))
                                 {
                                     GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.RestoreFailedShareError, 0));
-                                    SetStatus("Ändrar installationen", StatusTypes.Error);
+                                    SetStatus("Ändrar installationen", StatusTypes.Failed);
                                     failed = true;
                                 }
                             }
                         }
                         if (!failed)
-                            SetStatus("Ändrar installationen", StatusTypes.OK);
+                            SetStatus("Ändrar installationen", StatusTypes.Completed);
                     }
                 }
                 catch (Exception ex)

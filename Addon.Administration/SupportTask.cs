@@ -14,7 +14,7 @@ namespace Addon.Administration
     {
         private const MessageBoxOptions MessageBoxTopMost = (MessageBoxOptions)0x40000;
 
-        public override TaskType TaskType => TaskType.SupportFile;
+        public override TaskType TaskType => TaskType.Support;
 
         private static AssistSupportFile SupportFile => (AssistSupportFile)GlobalState.Instance.SupportFile;
 
@@ -25,13 +25,13 @@ namespace Addon.Administration
             CommonTaskFunctions.DeleteConfigurationInProgress();
             try
             {
-                SetStatus("Inläsning av grunddata", StatusTypes.InProgress);
-                SetStatus("Inläsning av loggfiler", StatusTypes.InProgress);
-                SetStatus("Inläsning av programinställningar", StatusTypes.InProgress);
-                SetStatus("Inläsning av databasinställningar", StatusTypes.InProgress);
+                SetStatus("Inläsning av grunddata", StatusTypes.Running);
+                SetStatus("Inläsning av loggfiler", StatusTypes.Running);
+                SetStatus("Inläsning av programinställningar", StatusTypes.Running);
+                SetStatus("Inläsning av databasinställningar", StatusTypes.Running);
                 Waiter waiter = new Waiter();
                 waiter.Start();
-                SetStatus("Inläsning av grunddata", StatusTypes.Information);
+                SetStatus("Inläsning av grunddata", StatusTypes.Running);
                 MessageBoxButtons buttons = MessageBoxButtons.OKCancel;
                 string whatDataMessage = AdminGuiFactory.DataCollectionApprovalMessage.Replace(@"\n", "\n");
                 DialogResult approval;
@@ -47,7 +47,7 @@ namespace Addon.Administration
                 if (approval == DialogResult.Cancel)
                 {
                     TeldaLin.Assist.Core.Logger.LogInfo("Data collection not approved by user. Support file creation aborted.", Array.Empty<object>());
-                    SetStatus("Inläsning av grunddata", StatusTypes.Error);
+                    SetStatus("Inläsning av grunddata", StatusTypes.Failed);
                     GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.DataCollectionDisapproved, 8));
                     return;
                 }
@@ -83,11 +83,11 @@ namespace Addon.Administration
                 MiscUtilities.AddKeysForAllGalbemexComServers();
                 waiter.Wait(5000);
                 waiter.Start();
-                SetStatus("Inläsning av grunddata", StatusTypes.OK);
+                SetStatus("Inläsning av grunddata", StatusTypes.Completed);
                 waiter.Wait(1000);
                 waiter.Start();
 
-                SetStatus("Inläsning av loggfiler", StatusTypes.Information);
+                SetStatus("Inläsning av loggfiler", StatusTypes.Running);
                 List<string> allUserProfiles = SystemUtility.GetAllUserProfiles();
                 List<string> allUsersTempFolders = SystemUtility.GetAllUsersTempFolders(allUserProfiles);
                 if (!allUsersTempFolders.Contains(Path.GetTempPath().TrimEnd(new char[]
@@ -131,11 +131,11 @@ namespace Addon.Administration
                 }
                 waiter.Wait(5000);
                 waiter.Start();
-                SetStatus("Inläsning av loggfiler", StatusTypes.OK);
+                SetStatus("Inläsning av loggfiler", StatusTypes.Completed);
                 waiter.Wait(1000);
                 waiter.Start();
 
-                SetStatus("Inläsning av programinställningar", StatusTypes.Information);
+                SetStatus("Inläsning av programinställningar", StatusTypes.Running);
                 string programFilesPath = "";
                 string commonFilesPath = "";
                 string iniPath = "";
@@ -230,11 +230,11 @@ namespace Addon.Administration
                 }
 
                 waiter.Start();
-                SetStatus("Inläsning av programinställningar", StatusTypes.OK);
+                SetStatus("Inläsning av programinställningar", StatusTypes.Completed);
                 waiter.Wait(1000);
                 waiter.Start();
 
-                SetStatus("Inläsning av databasinställningar", StatusTypes.Information);
+                SetStatus("Inläsning av databasinställningar", StatusTypes.Running);
                 string serverName = MiscUtilities.GetInstanceName();
                 string datafolder = SqlServerUtility.DefaultDataDir(MiscUtilities.GetSQLServer());
                 SupportFile.AddDirectory(datafolder);
@@ -258,7 +258,7 @@ namespace Addon.Administration
                 string mssqlLogPath = SqlServerUtility.GetMssqlLOGPath(serverName);
                 SupportFile.AddFiles(mssqlLogPath, "ERRORLOG*", false);
                 waiter.Start();
-                SetStatus("Inläsning av databasinställningar", StatusTypes.OK);
+                SetStatus("Inläsning av databasinställningar", StatusTypes.Completed);
                 waiter.Wait(1000);
 
             }

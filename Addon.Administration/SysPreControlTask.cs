@@ -95,7 +95,7 @@ namespace Addon.Administration
 
             try
             {
-                task.SetStatus(AdminGuiFactory.SectionDatabase, StatusTypes.StatusInProgress);
+                task.SetStatus(AdminGuiFactory.SectionDatabase, StatusTypes.Running);
 
                 if (SqlServerUtility.LocalInstanceExists("GALBEMEX"))
                 {
@@ -119,12 +119,12 @@ namespace Addon.Administration
                             if (SqlServerUtility.BackupAllDatabases(MiscUtilities.GetSQLServer(), backupPath))
                             {
                                 CommonTaskFunctions.SQLBackupDeletePerformed();
-                                task.SetStatus(AdminGuiFactory.SectionDatabase, StatusTypes.StatusCompleted);
+                                task.SetStatus(AdminGuiFactory.SectionDatabase, StatusTypes.Completed);
                                 Logger.Log("Databases was successfully backuped to folder: {0}.", backupPath);
                             }
                             else
                             {
-                                task.SetStatus(AdminGuiFactory.SectionDatabase, StatusTypes.StatusWarning);
+                                task.SetStatus(AdminGuiFactory.SectionDatabase, StatusTypes.Warning);
                                 GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.DatabaseBackupError, 20));
                                 Logger.LogError("Backup of databases failed.");
                             }

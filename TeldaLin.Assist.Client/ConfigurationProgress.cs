@@ -123,11 +123,11 @@ namespace TeldaLin.Assist.Client
                     title = Texts.TitleRepairDatabaseProgress;
                     break;
 
-                case TaskType.RestoreDatabasePermissions:
+                case TaskType.RestoreDatabasePwd:
                     title = Texts.TitleRestoreDatabasePwd;
                     break;
 
-                case TaskType.DeleteOldSqlBackups:
+                case TaskType.SQLBackupDelete:
                     title = Texts.TitleSqlBackupDelete;
                     break;
 

@@ -50,7 +50,7 @@ namespace TeldaLin.Assist.Client
             int warnings = 0;
             int skipped = 0;
             int infos = 0;
-            bool foundPOSymphonyBackendMissingApp = false;
+            bool foundDataCollectionDisapproved = false;
 
             // With a null issue list every count stays zero. That gives the success title and
             // icon, and adds no count rows and no details link.
@@ -60,7 +60,7 @@ namespace TeldaLin.Assist.Client
                 {
                     switch (item.Severity)
                     {
-                        case IssueSeverity.Info:
+                        case IssueSeverity.Information:
                             infos++;
                             break;
                         case IssueSeverity.Warning:
@@ -80,7 +80,7 @@ namespace TeldaLin.Assist.Client
                 foreach (var item in GlobalState.Instance.Results.Issues)
                 {
                     if (item.Id == 121)
-                        foundPOSymphonyBackendMissingApp = true;
+                        foundDataCollectionDisapproved = true;
                 }
             }
 
@@ -89,7 +89,7 @@ namespace TeldaLin.Assist.Client
             // give the success title, while an error row showing 3 is added below.
             switch (GlobalState.Instance.SelectedTaskType)
             {
-                case TaskType.Configuration:
+                case TaskType.Install:
                     if (warnings > 0)
                         title = Texts.TitleConfigurationFailed;
                     else
@@ -108,7 +108,7 @@ namespace TeldaLin.Assist.Client
                         title = Texts.TitleModifySuccess;
                     break;
                 case TaskType.Support:
-                    if (warnings > 0 || foundPOSymphonyBackendMissingApp)
+                    if (warnings > 0 || foundDataCollectionDisapproved)
                         title = Texts.TitleSupportFailed;
                     else
                         title = Texts.TitleSupportSuccess;
@@ -148,7 +148,7 @@ namespace TeldaLin.Assist.Client
                     this.flowSummary.Controls.Add(new ResultRow(IssueSeverity.Error, errors));
 
                 if (infos > 0)
-                    this.flowSummary.Controls.Add(new ResultRow(IssueSeverity.Info, infos));
+                    this.flowSummary.Controls.Add(new ResultRow(IssueSeverity.Information, infos));
 
                 if (skipped > 0)
                     this.flowSummary.Controls.Add(new ResultRow(IssueSeverity.Skipped, skipped));
@@ -179,7 +179,7 @@ namespace TeldaLin.Assist.Client
             // Save is offered only after a Support run with no warnings and no issue Id 121.
             // Errors, infos and skipped items do not block it.
             bool savePossible = GlobalState.Instance.SelectedTaskType == TaskType.Support && warnings == 0 &&
-                                !foundPOSymphonyBackendMissingApp;
+                                !foundDataCollectionDisapproved;
 
             this.ctrlSaveBtn.Visible = savePossible;
 

@@ -68,9 +68,8 @@ namespace TeldaLin.Assist.Client
 
         public void SetStatus(StatusTypes statusType)
         {
-            // Waiting shows the running text and is the only status that animates; Pending shows
-            // the waiting text. A value not listed here leaves the text and animation unchanged
-            // but is still stored.
+            // Running is the only status that animates; Pending shows the waiting text. A value
+            // not listed here leaves the text and animation unchanged but is still stored.
             switch (statusType)
             {
                 case StatusTypes.Completed:
@@ -81,7 +80,7 @@ namespace TeldaLin.Assist.Client
                     this.lblStatusText.Text = Texts.ProgressFailed;
                     this.StopAnimation();
                     break;
-                case StatusTypes.Waiting:
+                case StatusTypes.Running:
                     this.lblStatusText.Text = Texts.ProgressRunning;
                     this.StartAnimation();
                     break;

@@ -178,7 +178,7 @@ namespace TeldaLin.Assist.Client
                                 switch (GlobalState.Instance.LoadingMode)
                                 {
                                     case LoadingModes.Configuration:
-                                        if (plugin.TaskType == TaskType.Configuration)
+                                        if (plugin.TaskType == TaskType.Install)
                                             addToPlugins = true;
                                         break;
 

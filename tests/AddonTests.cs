@@ -92,8 +92,8 @@ namespace Tests
         {
             var setup = new AddonFixture();
             Assert.Empty(setup.Run("ModifyTask"));
-            Assert.Equal(new[] { "Ändrar installationen:" + StatusTypes.Pending, "Kontrollerar installationen:" + StatusTypes.Pending, "Ändrar installationen:" + StatusTypes.Waiting,
-                "Ändrar installationen:" + StatusTypes.Completed, "Kontrollerar installationen:" + StatusTypes.Waiting, "Kontrollerar installationen:" + StatusTypes.Completed }, setup.Steps);
+            Assert.Equal(new[] { "Ändrar installationen:" + StatusTypes.Pending, "Kontrollerar installationen:" + StatusTypes.Pending, "Ändrar installationen:" + StatusTypes.Running,
+                "Ändrar installationen:" + StatusTypes.Completed, "Kontrollerar installationen:" + StatusTypes.Running, "Kontrollerar installationen:" + StatusTypes.Completed }, setup.Steps);
 
             // Only the last four characters of the version count.
             File.WriteAllText(Path.Combine(setup.Root, "common", "Adm_info.ini"), "[spcsadm]\r\n ver = 2025.9.2610 \r\n");
@@ -207,7 +207,7 @@ namespace Tests
         {
             var setup = new AddonFixture();
             Assert.Empty(setup.Run("SysPreControlTask"));
-            Assert.Equal(new[] { "Säkerhetskopierar databaser:" + StatusTypes.Waiting }, setup.Steps);
+            Assert.Equal(new[] { "Säkerhetskopierar databaser:" + StatusTypes.Running }, setup.Steps);
         }
 
         [Fact]
@@ -228,7 +228,7 @@ namespace Tests
             SqlStandIn.Execute("master", "CREATE DATABASE [SPCSADM_COMMON];");
             var before = Logger.Instance.GetEntries(new List<LogLevel> { LogLevel.Error }).Length;
             Assert.Empty(setup.Run("RepairDatabaseTask"));
-            Assert.Equal(new[] { "Reparerar databaser:" + StatusTypes.Pending, "Reparerar databaser:" + StatusTypes.Waiting, "Reparerar databaser:" + StatusTypes.Completed }, setup.Steps);
+            Assert.Equal(new[] { "Reparerar databaser:" + StatusTypes.Pending, "Reparerar databaser:" + StatusTypes.Running, "Reparerar databaser:" + StatusTypes.Completed }, setup.Steps);
             // ConnectRepairAllDB repaired the company databases and the common one on (local)\GALBEMEX.
             Assert.DoesNotContain("RepairDatabases:", Logger.Instance.GetEntries(new List<LogLevel> { LogLevel.Error }).Substring(before));
             Assert.Equal("sa", SqlStandIn.Get("databases", "acme", "owner"));
@@ -265,7 +265,7 @@ namespace Tests
                 Directory.CreateDirectory(Path.Combine(root, name));
             Assert.Empty(setup.Run("SQLBackupDeleteTask"));
             Assert.Equal(new[] { "2026-12-01 100000" }, Directory.GetDirectories(root).Select(Path.GetFileName));
-            Assert.Equal(new[] { "Tar bort gamla säkerhetskopior av databaser:" + StatusTypes.Waiting, "Tar bort gamla säkerhetskopior av databaser:" + StatusTypes.Completed }, setup.Steps);
+            Assert.Equal(new[] { "Tar bort gamla säkerhetskopior av databaser:" + StatusTypes.Running, "Tar bort gamla säkerhetskopior av databaser:" + StatusTypes.Completed }, setup.Steps);
             Directory.Delete(root, true);
         }
     }

@@ -68,7 +68,7 @@ namespace Tests
             var progress = new ConfigurationProgress();
             progress.SetItemStatus("Steg 1", StatusTypes.Running);
             progress.SetItemStatus("Steg 2", StatusTypes.Pending);
-            progress.SetItemStatus("Steg 1", StatusTypes.Stopped);
+            progress.SetItemStatus("Steg 1", StatusTypes.Completed);
             var rows = All(progress).OfType<ItemProgress>().ToList();
             Assert.Equal(new[] { "Steg 1", "Steg 2" }, rows.Select(r => r.ItemTitle));
             Assert.Equal(StatusTypes.Completed, rows[0].Status);
@@ -77,7 +77,7 @@ namespace Tests
         [Fact]
         public void SummaryCountsIssuesAndOffersSaveAfterSupport()
         {
-            Issues(IssueSeverity.Error, IssueSeverity.Error, IssueSeverity.Info);
+            Issues(IssueSeverity.Error, IssueSeverity.Error, IssueSeverity.Information);
             GlobalState.Instance.SelectedTaskType = TaskType.Repair;
             GlobalState.Instance.SupportFile = null;
             var summary = new ConfigurationSummary();
@@ -95,7 +95,7 @@ namespace Tests
             Assert.Contains("Supportfilen för Galbemex Administration kunde inte skapas", texts);
             Assert.Contains("Klicka på Slutför för att avsluta.", texts);
 
-            Issues(IssueSeverity.Info);
+            Issues(IssueSeverity.Information);
             texts = All(new ConfigurationSummary()).Select(c => c.Text).ToList();
             Assert.Contains("Supportfilen för Galbemex Administration är klar", texts);
             Assert.Contains("Klicka på Spara för att spara supportfilen och avsluta.", texts);

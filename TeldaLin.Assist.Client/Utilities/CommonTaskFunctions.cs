@@ -159,7 +159,7 @@ namespace TeldaLin.Assist.Client.Utilities
         /// <summary>
         /// Gives the group modify rights on the folder, inherited by everything below it.
         /// </summary>
-        public static bool SetPermissonsForBraneliaUsers(string path, string groupName)
+        public static bool SetPermissionsForBraneliaUsers(string path, string groupName)
         {
             try
             {
@@ -171,7 +171,7 @@ namespace TeldaLin.Assist.Client.Utilities
             }
             catch (Exception ex)
             {
-                Logger.LogError("SetPermissonsForBraneliaUsers {0}, {1}: {2}", path, groupName, ex.ToString());
+                Logger.LogError("SetPermissionsForBraneliaUsers {0}, {1}: {2}", path, groupName, ex.ToString());
                 return false;
             }
         }

@@ -9,7 +9,7 @@ namespace TeldaLin.Assist.Client.Utilities
     public enum IssueSeverity
     {
         Repaired,
-        Info, Information = Info,
+        Information,
         Skipped,
         Unknown,
         Warning,

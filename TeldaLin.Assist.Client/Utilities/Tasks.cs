@@ -5,26 +5,22 @@ using TeldaLin.Assist.Core;
 
 namespace TeldaLin.Assist.Client.Utilities
 {
-    /// <summary>
-    /// The task kinds. Names that stand for one kind share its value: the program and the add-ons
-    /// were written against different names for the same task.
-    /// </summary>
     public enum TaskType
     {
         Unknown,
-        Install, Configuration = Install,
+        Install,
         Repair,
         Modify,
         Uninstall,
         Upgrade,
-        PreInstall, PrepareInstall = PreInstall,
-        PreUninstall, PrepareUninstall = PreUninstall,
-        SupportFile, CreateSupportFile = SupportFile, Support = SupportFile,
-        SysPreControl, InitialSystemCheck = SysPreControl,
-        SetFactoryDefault, RestorePermission = SetFactoryDefault,
-        RepairDatabase, RepairDatabases = RepairDatabase,
-        RestoreDatabasePwd, PasswordRestore = RestoreDatabasePwd, RestoreDatabasePermissions = RestoreDatabasePwd,
-        SQLBackupDelete, PerformSqlBackupDelete = SQLBackupDelete, DeleteOldSqlBackups = SQLBackupDelete,
+        PreInstall,
+        PreUninstall,
+        Support,
+        SysPreControl,
+        SetFactoryDefault,
+        RepairDatabase,
+        RestoreDatabasePwd,
+        SQLBackupDelete,
         Summary,
         Progress,
         Choose,
@@ -35,17 +31,16 @@ namespace TeldaLin.Assist.Client.Utilities
     }
 
     /// <summary>
-    /// The six states a progress row shows, ordered from best to worst after Completed. The other
-    /// names are the add-ons' names for the same states.
+    /// The six states a progress row shows, ordered from best to worst after Completed.
     /// </summary>
     public enum StatusTypes
     {
-        Pending, Started = Pending, NotStarted = Pending,
-        Waiting, Running = Waiting, InProgress = Waiting, StatusInProgress = Waiting, Information = Waiting,
-        Completed, Stopped = Completed, Success = Completed, OK = Completed, StatusCompleted = Completed,
+        Pending,
+        Running,
+        Completed,
         Skipped,
-        Warning, StatusWarning = Warning,
-        Failed, Failure = Failed, Error = Failed
+        Warning,
+        Failed
     }
 
     public static class Status
