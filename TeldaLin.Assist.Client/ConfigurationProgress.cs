@@ -9,7 +9,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using TeldaLin.Assist.Client;
 using TeldaLin.Assist.Client.Utilities;
 using TeldaLin.Assist.Core;
 using TeldaLin.Assist.Client.Properties;

@@ -128,7 +128,7 @@ namespace TeldaLin.Assist.Client
             }
             catch (Exception ex)
             {
-                Logger.LogError(string.Format("CheckIsXSql: {0}", ex.ToString()));
+                Logger.LogError("CheckIsXSql: {0}", ex.ToString());
             }
 
             return isXsql;
