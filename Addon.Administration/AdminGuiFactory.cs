@@ -11,7 +11,7 @@ namespace Addon.Administration
         {
             get
             {
-                return AdmSettings.Default.ProductName.ToString();
+                return AdmSettings.Default.ProductName;
             }
         }
 

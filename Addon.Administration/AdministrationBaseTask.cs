@@ -25,7 +25,7 @@ namespace Addon.Administration
         {
             get
             {
-                return AdmSettings.Default.ProductName.ToString();
+                return AdmSettings.Default.ProductName;
             }
         }
 
@@ -33,7 +33,7 @@ namespace Addon.Administration
         {
             get
             {
-                return AdmSettings.Default.ProductVersion.ToString();
+                return AdmSettings.Default.ProductVersion;
             }
         }
 
@@ -41,7 +41,7 @@ namespace Addon.Administration
         {
             get
             {
-                return AdmSettings.Default.ProductBuildNumber.ToString();
+                return AdmSettings.Default.ProductBuildNumber;
             }
         }
 
@@ -180,7 +180,7 @@ namespace Addon.Administration
         {
             get
             {
-                switch (AdmSettings.Default.ProductName.ToString())
+                switch (AdmSettings.Default.ProductName)
                 {
                     case "Galbemex Administration":
                         return AdmVariant.Administration;
@@ -642,7 +642,7 @@ namespace Addon.Administration
                     if (installedType == InstalledType.Network || installedType == InstalledType.Multi)
                     {
                         string checkPath = commonAppPath;
-                        if (Directory.Exists(checkPath) == true)
+                        if (Directory.Exists(checkPath))
                         {
                             DirectoryInfo di = new DirectoryInfo(checkPath);
                             AuthorizationRuleCollection acl = di.GetAccessControl(AccessControlSections.All).GetAccessRules(true, false, typeof(SecurityIdentifier));
@@ -738,13 +738,13 @@ namespace Addon.Administration
                                 string trustee = wmi_share["Trustee"].ToString();
                                 string securitySettingToFind = @":Win32_LogicalShareSecuritySetting.Name=""" + issueSharePath.Name + @"""";
 
-                                if (securitySetting.Contains(securitySettingToFind) == true)
+                                if (securitySetting.Contains(securitySettingToFind))
                                 {
                                     sharePermission++;
                                     // Everyone
                                     string trusteeToFind = @":Win32_SID.SID=""S-1-1-0""";
 
-                                    if (trustee.Contains(trusteeToFind) == true // S-1-1-0
+                                    if (trustee.Contains(trusteeToFind) // S-1-1-0
                                         && accessMask == "2032127") // "FullControl
                                     {
                                         foundEveryone = true;
@@ -846,7 +846,7 @@ namespace Addon.Administration
 
         private bool FtgFound(string path)
         {
-            if (Directory.Exists(path) == true)
+            if (Directory.Exists(path))
             {
                 // recursive search
                 DirectoryInfo di = new DirectoryInfo(path);
@@ -875,13 +875,13 @@ namespace Addon.Administration
                             ftg_found = true;
                         }
 
-                        if (prm_found == true && prm2_found && ftg_found)
+                        if (prm_found && prm2_found && ftg_found)
                         {
                             return true;
                         }
                     }
 
-                    if (FtgFound(subDi.FullName) == true)
+                    if (FtgFound(subDi.FullName))
                     {
                         return true;
                     }
@@ -901,7 +901,7 @@ namespace Addon.Administration
                 string dummyPath = "";
 
                 GetRegistryPaths(ref dummyPath, ref dummyPath, ref commonFilesPath, ref dummyPath);
-                if (System.IO.Directory.Exists(commonFilesPath) == true)
+                if (System.IO.Directory.Exists(commonFilesPath))
                 {
                     string ini = Path.Combine(commonFilesPath, @"GarverenLog.ini");
                     _WritePrivateProfileString("GarverenLog", "CB", "1", ini);
@@ -929,7 +929,7 @@ namespace Addon.Administration
                 {
                     int value = 0;
 
-                    if (modified == true)
+                    if (modified)
                         value = 1;
 
                     installedKey.SetValue("modified", value, RegistryValueKind.DWord);

@@ -205,8 +205,8 @@ namespace Addon.Administration
 
             if (installType == InstalledType.Client)
             {
-                string guidBuildinFolder = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)).ToString();
-                if (!CommonTaskFunctions.SetPermissionsForBraneliaUsers(CommonTaskFunctions.GetAdmIniPathFromReg, guidBuildinFolder))
+                string builtinUsers = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null).Translate(typeof(NTAccount)).ToString();
+                if (!CommonTaskFunctions.SetPermissionsForBraneliaUsers(CommonTaskFunctions.GetAdmIniPathFromReg, builtinUsers))
                 {
                     Logger.LogError("ConfigureAppDataShare: SetPermissionsForBraneliaUsers failed.");
                     GlobalState.Instance.Results.Issues.Add(AdminIssueFactory.CreateIssue(AdminIssueFactory.AdminIssueType.FailedShareError, 0));

@@ -82,7 +82,7 @@ namespace Addon.Administration
                         try
                         {
                             Directory.Move(databaseTargetPath, oldFilesName);
-                            Logger.LogInfo(string.Format("Old database files moved to folder {0}", oldFilesName.ToString()));
+                            Logger.LogInfo(string.Format("Old database files moved to folder {0}", oldFilesName));
                         }
                         catch (Exception e)
                         {

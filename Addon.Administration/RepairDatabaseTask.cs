@@ -16,7 +16,7 @@ namespace Addon.Administration
 			string unusedPath = "";
 
 			task.GetRegistryPaths(ref unusedPath, ref pathToDlls, ref unusedPath, ref unusedPath);
-			var pathToDorveDor = pathToDlls + "WeltaNor.dll";
+			var pathToWeltaNor = pathToDlls + "WeltaNor.dll";
 
 			string prefix = string.Empty;
 			string dbCommon = string.Empty;
@@ -41,12 +41,12 @@ namespace Addon.Administration
 			if (GlobalState.Instance.SelectedTaskType == TaskType.RepairDatabase)
 			{
 				Logger.LogInfo("RepairDatabase: Repairing all databases.");
-				DatabaseHelper.RepairDatabases(pathToDorveDor, prefix);
+				DatabaseHelper.RepairDatabases(pathToWeltaNor, prefix);
 			}
 			else
 			{
 				Logger.LogInfo("RepairOvnbolDatabases: Repairing Ovnbol databases only.");
-				DatabaseHelper.RepairOvnbolDatabases(dbCommon, pathToDorveDor);
+				DatabaseHelper.RepairOvnbolDatabases(dbCommon, pathToWeltaNor);
 			}
 		}
 
