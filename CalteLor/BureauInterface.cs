@@ -505,7 +505,7 @@ namespace CalteLor
             string localAppDir;
             string serverAppDir;
             string destinationConnectInfo;
-            string burauDbName;
+            string bureauDbName;
             string customerId;
             string localServerInstance;
             try
@@ -516,7 +516,7 @@ namespace CalteLor
                 localAppDir = xmlParamNode.Element("LocalApplicationDirectory").Value;
                 serverAppDir = xmlParamNode.Element("ServerApplicationDirectory").Value; ;
                 destinationConnectInfo = xmlParamNode.Element("DestinationConnectInfo").Value;
-                burauDbName = xmlBureau.Element("DatabaseName").Value;
+                bureauDbName = xmlBureau.Element("DatabaseName").Value;
                 customerId = xmlCustomerInfo.Element("CustomerId").Value;
                 localServerInstance = xmlDataStore.Element("LocalSQLServer").Value;
             }
@@ -528,7 +528,7 @@ namespace CalteLor
             ConnectInfoOpEnum op = ConnectInfoOpEnum.Ignore;
             bool showDialog = false;
             string serverInstance = GetBureauSQLInstance(xmlParameters);
-            string databaseName = burauDbName;
+            string databaseName = bureauDbName;
             if (operation == CheckInOutOperation.CheckOut)
             {
                 databaseName = localDbName;
