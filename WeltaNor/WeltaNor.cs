@@ -50,10 +50,10 @@ public class WeltaNor
         string h1 = strH1.Substring(0, 32);
         string pwd = strPwd.Trim();
         string lenstring = (h1.Length + h3.Length + pwd.Length).ToString(); //Длина строки l1
-        int lenh1_2 = (int)(h1.Length / 2);
-        int lenh1_1 = (int)(h1.Length - lenh1_2);
-        int lenh3_2 = (int)(h3.Length / 2);
-        int lenh3_1 = (int)(h3.Length - lenh1_2);
+        int lenh1_2 = h1.Length / 2;
+        int lenh1_1 = h1.Length - lenh1_2;
+        int lenh3_2 = h3.Length / 2;
+        int lenh3_1 = h3.Length - lenh1_2;
         string str = h3.Substring(0, lenh3_2) + h1.Substring(0, lenh1_2) + pwd + lenstring + h1.Substring(lenh1_2, lenh1_1) + h3.Substring(lenh3_2, lenh3_1) + "\0";
         using (SHA1Managed sha = new SHA1Managed())
         {
@@ -64,7 +64,7 @@ public class WeltaNor
 
     private static bool LoginCheck(string strPwd, string strH1, string strH2)
     {
-        return (string.Compare(CalcH2(strPwd, strH1), strH2.ToString(), true) == 0);
+        return (string.Compare(CalcH2(strPwd, strH1), strH2, true) == 0);
     }
 
     private static bool AccessControlEnabled(SqlConnection conn)
@@ -111,9 +111,9 @@ public class WeltaNor
             command.ExecuteNonQuery();
         }
 
-        int V = int.Parse(conn.ServerVersion.Split('.')[0]);
+        int majorVersion = int.Parse(conn.ServerVersion.Split('.')[0]);
 
-        if (V > 10)
+        if (majorVersion > 10)
         {
             foreach (string db_role in db_roles)
             {
@@ -183,7 +183,7 @@ public class WeltaNor
 
         DropUser(conn, login_name);
 
-        using (SqlCommand command = new SqlCommand(String.Format("USE {0};", QuoteName(conn, strDB.ToString())), conn))
+        using (SqlCommand command = new SqlCommand(String.Format("USE {0};", QuoteName(conn, strDB)), conn))
         {
             command.ExecuteNonQuery();
         }
@@ -205,7 +205,7 @@ public class WeltaNor
 
         using (SqlCommand command = new SqlCommand("SELECT CASE WHEN EXISTS(SELECT * FROM sys.databases WHERE name = @db) THEN 1 ELSE 0 END;", conn))
         {
-            AddWithValue(command.Parameters, "@db", strDB.ToString());
+            AddWithValue(command.Parameters, "@db", strDB);
             if ((int)command.ExecuteScalar() == 1)
             {
                 if (GetAccData(conn, strDB, strUser, out h1, out h2, out acc))

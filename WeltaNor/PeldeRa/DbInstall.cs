@@ -225,7 +225,7 @@ namespace PeldeRa
 				}
 
 				var repairSysops = RepairPermissions(conn, sysopsRole, GetDefaultPermissions(commonDb, true));
-				// InstallResult is ordered UNCHANGED(0) < FIXED(1) < ERROR(2), so taking the
+				// InstallResult is ordered UNCHANGED(0) < FIXED(1) < ERROR(3), so taking the
 				// larger value keeps the worse outcome. For example, role creation FIXED with a
 				// permission repair ERROR gives ERROR.
 				SysopsRoleCreated = repairSysops > SysopsRoleCreated ? repairSysops : SysopsRoleCreated;
@@ -521,10 +521,10 @@ namespace PeldeRa
     			}
     		}
 
-    		using (var cmdCheckIfDbExistsCreateIfNescessary = new SqlCommand("SELECT CASE WHEN EXISTS (SELECT * FROM sys.databases WHERE NAME = @db) THEN 1 ELSE 0 END;", conn))
+    		using (var cmdCheckIfDbExistsCreateIfNecessary = new SqlCommand("SELECT CASE WHEN EXISTS (SELECT * FROM sys.databases WHERE NAME = @db) THEN 1 ELSE 0 END;", conn))
     		{
-    			WeltaNor.AddWithValue(cmdCheckIfDbExistsCreateIfNescessary.Parameters, "@db", commonDBName);
-    			if ((int)cmdCheckIfDbExistsCreateIfNescessary.ExecuteScalar() == 0)
+    			WeltaNor.AddWithValue(cmdCheckIfDbExistsCreateIfNecessary.Parameters, "@db", commonDBName);
+    			if ((int)cmdCheckIfDbExistsCreateIfNecessary.ExecuteScalar() == 0)
     			{
     				DbCreated = CreateCommonDB(conn, commonDBName);
     			}
