@@ -229,8 +229,8 @@ public class WeltaNor
             string h1;
             using (SHA1Managed sha = new SHA1Managed())
             {
-                Guid obj1 = Guid.NewGuid();
-                string tmp = obj1.ToString() + strUser;
+                Guid guid = Guid.NewGuid();
+                string tmp = guid.ToString() + strUser;
                 h1 = GarverenAccessEncoder.Bin2STR(sha.ComputeHash(Encoding.Default.GetBytes(tmp))).ToUpper();
             }
 
