@@ -253,7 +253,7 @@ namespace TeldaLin.Assist.Core.SupportFile
                     }
 
                     // Only files that passed the trial serialization are added.
-                    if (false == fixFailedSerialization)
+                    if (!fixFailedSerialization)
                     {
                         directory.Files.Add(sf);
                     }
