@@ -22,7 +22,6 @@ namespace Addon.Administration
                     if (!StandAlone)
                     {
                         SetStatus("Ändrar installationen", StatusTypes.Running);
-                        SetStatus("Ändrar installationen", StatusTypes.Running);
                         bool failed = false;
                         string emptyPath = "";
                         string dataPath = "";
